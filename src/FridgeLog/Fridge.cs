@@ -1,0 +1,53 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Windows.Forms;
+using System.Resources;
+using Data;
+
+namespace FridgeLog {
+	public partial class Fridge : Form {
+
+		public BindingList<Profile> AP;
+		public Data.Fridge F;
+		private List<Datalogger> D;
+
+		private void Init() {
+			InitializeComponent();
+			// The constructor without data leaves F null, so F2C runs only when the data
+			// constructor supplied one.
+			if (F != null)
+				ucFridgeData.F2C(D, F, AP);
+		}
+
+		public Fridge(ResourceManager locRM, string sensorLabel) {
+			D = null;
+			F = null;
+			AP = null;
+			Init();
+			ucFridgeData.locRM = locRM;
+			Text = sensorLabel;
+		}
+
+		public Fridge(List<Datalogger> D, Data.Fridge F, ResourceManager locRM, BindingList<Profile> AP, string sensorLabel) {
+			// These fields are set before Init because Init reads D, F and AP.
+			this.D = D;
+			this.F = F;
+			this.AP = AP;
+			Init();
+			ucFridgeData.locRM = locRM;
+			Text = sensorLabel;
+		}
+
+		private void bOk_Click(object sender, EventArgs e) {
+			// On a failed Check, C2F is skipped and DialogResult stays unset, so the dialog stays
+			// open.
+			if (!ucFridgeData.Check())
+				return;
+			ucFridgeData.C2F(D, F);
+			DialogResult = DialogResult.OK;
+		}
+
+	}
+
+}
