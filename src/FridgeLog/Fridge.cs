@@ -3,14 +3,13 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
 using System.Resources;
-using Data;
 
 namespace FridgeLog {
 	public partial class Fridge : Form {
 
-		public BindingList<Profile> AP;
+		public BindingList<Data.Profile> AP;
 		public Data.Fridge F;
-		private List<Datalogger> D;
+		private List<Data.Datalogger> D;
 
 		private void Init() {
 			InitializeComponent();
@@ -29,7 +28,7 @@ namespace FridgeLog {
 			Text = sensorLabel;
 		}
 
-		public Fridge(List<Datalogger> D, Data.Fridge F, ResourceManager locRM, BindingList<Profile> AP, string sensorLabel) {
+		public Fridge(List<Data.Datalogger> D, Data.Fridge F, ResourceManager locRM, BindingList<Data.Profile> AP, string sensorLabel) {
 			// These fields are set before Init because Init reads D, F and AP.
 			this.D = D;
 			this.F = F;

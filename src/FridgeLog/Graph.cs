@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
 using System.Windows.Forms.DataVisualization.Charting;
-using Data;
 using Storage;
 using System.Resources;
 
@@ -12,7 +11,7 @@ namespace FridgeLog {
 	public partial class Graph : Form {
 
 		private bool ValidArea;
-		private Analysis A;
+		private Data.Analysis A;
 		private ResourceManager locRM;
 		/// <summary>
 		/// Pairs a strip line with the collection that owns it, so a checkbox can put back the same
@@ -57,7 +56,7 @@ namespace FridgeLog {
 			cADGraph.Titles.Add(new Title(begin.ToShortDateString() + " " + begin.ToShortTimeString() + " - " + end.ToShortDateString() + " " + end.ToShortTimeString()));
 		}
 
-		public Graph(Analysis A, ResourceManager locRM) {
+		public Graph(Data.Analysis A, ResourceManager locRM) {
 			InitializeComponent();
 			this.A = A;
 			this.locRM = locRM;

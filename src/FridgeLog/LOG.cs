@@ -169,7 +169,7 @@ namespace FridgeLog
                 }
                 // Replies are capped at 512 bytes, so x never runs past the 4608-byte buffer. A
                 // short reply leaves the rest of that 512-byte block unfilled.
-                for (read = 0; read < Math.Min(r.size, 512); read++)
+                for (read = 0; read < Math.Min((int)r.size, 512); read++)
                     buffer[x + read] = r.contentReadByte(read);
                 x += read;
             }

@@ -6,7 +6,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using System.IO;
 using System.Security.Cryptography;
-using FridgeLogData;
 
 using FridgeLog.Visualizer;
 

@@ -5,16 +5,14 @@ using System.Windows.Forms;
 using System.Drawing.Printing;
 using System.Drawing;
 using System.Collections.Generic;
-using Data;
 using FridgeLog;
-using FridgeLogData;
 
 
 namespace FridgeLog
 {
 	public partial class Main : System.Windows.Forms.Form
 	{
-        private int FLIAddLog(Branch B, Fridge F, LOG L, bool AddProfile)
+        private int FLIAddLog(Data.Branch B, Data.Fridge F, LOG L, bool AddProfile)
         {
             // Should never be...
             if (L.ACQ.Count == 0)
@@ -26,8 +24,8 @@ namespace FridgeLog
             //
             if (AddProfile)
             {
-                Profile Target = null;
-                foreach (Profile p in F.Profiles)
+                Data.Profile Target = null;
+                foreach (Data.Profile p in F.Profiles)
                 {
                     string Name;
                     // Profile names may carry a "~" suffix added when a changed profile is stored,
@@ -62,7 +60,7 @@ namespace FridgeLog
                     // This pass compares the full stored name, suffix included. A profile that was
                     // saved earlier with a "~" suffix is never found here, so the logger profile
                     // is offered as a new one.
-                    foreach(Profile p in F.Profiles)
+                    foreach(Data.Profile p in F.Profiles)
                         if (p.Name.ToUpper() == L.UsedProfile.Name.ToUpper())
                         {
                             Target = p;
@@ -266,7 +264,7 @@ namespace FridgeLog
             this.Cursor = Cursors.Default;
 		}
 
-        private void pbTecnosoft_DoubleClick(object sender, System.EventArgs e)
+        private void pbZalnotec_DoubleClick(object sender, System.EventArgs e)
         {
             // The dialog opens only when Shift is held during the double-click.
             if (Control.ModifierKeys == Keys.Shift)
@@ -472,7 +470,7 @@ namespace FridgeLog
             // tells whether the branch has to be saved again.
             int nerrors = Analysis.F.Errors.Count;
             Graph gr = new Graph(Analysis, locRM);
-            Profile P;
+            Data.Profile P;
 
             // By default the fridge's first profile is used, or the global first profile if the
             // fridge has none. A profile whose text matches the selected combo entry takes
@@ -481,7 +479,7 @@ namespace FridgeLog
                 P = DataSource.Profiles[0];
             else
                 P = Analysis.F.Profiles[0];
-            foreach (Profile p in Analysis.F.Profiles)
+            foreach (Data.Profile p in Analysis.F.Profiles)
                 if (p.ToString().Equals(cbADProfiles.Text))
                 {
                     P = p;
@@ -498,13 +496,13 @@ namespace FridgeLog
             if (nerrors != Analysis.F.Errors.Count)
             {
                 // I check and update errors.
-                if (cbADSBranch.SelectedItem != null && cbADSBranch.SelectedItem is Branch)
+                if (cbADSBranch.SelectedItem != null && cbADSBranch.SelectedItem is Data.Branch)
                 {
                     int whichB = -1;
                     // The branch and fridge are looked up by name, so the edited errors are copied
                     // into the live DataSource objects before saving.
                     for (int B = 0; B < DataSource.Branches.Count; B++)
-                        if (DataSource.Branches[B].Name == ((Branch)cbADSBranch.SelectedItem).Name)
+                        if (DataSource.Branches[B].Name == ((Data.Branch)cbADSBranch.SelectedItem).Name)
                         {
                             whichB = B;
                             break;
@@ -534,9 +532,9 @@ namespace FridgeLog
                 epError.SetError(bP2FLI, locRM.GetString("strProfileSelect"));
                 return;
             }
-            Profile p = null;
+            Data.Profile p = null;
             // Profiles are matched by their display text, because the list view holds only text.
-            foreach (Profile cp in DataSource.Profiles)
+            foreach (Data.Profile cp in DataSource.Profiles)
                 if (cp.ToString() == lvProfiles.Items[lvProfiles.SelectedIndices[0]].Text)
                 {
                     p = cp;

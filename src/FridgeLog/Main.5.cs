@@ -9,7 +9,6 @@ using System.Linq;
 using System.Resources;
 using System.Windows.Forms;
 using System.Windows.Forms.DataVisualization.Charting;
-using Data;
 using ICSharpCode.SharpZipLib.Core;
 using ICSharpCode.SharpZipLib.Zip;
 using CultureInfo = System.Globalization.CultureInfo;
@@ -247,7 +246,7 @@ namespace FridgeLog
         {
             if (Analysis == null || Analysis.F == null) return;
 
-            Profile p;
+            Data.Profile p;
 
             // If the unit has no profiles, the first global profile is used. Otherwise the unit's
             // first profile is used, unless another one matches the profile text selected in the
@@ -257,7 +256,7 @@ namespace FridgeLog
             else
                 p = Analysis.F.Profiles[0];
 
-            foreach (Profile prof in Analysis.F.Profiles)
+            foreach (Data.Profile prof in Analysis.F.Profiles)
                 if ("" + prof == cbADProfiles.Text)
                 {
                     p = prof;
@@ -559,9 +558,9 @@ namespace FridgeLog
                 // The changes are stored by saving the site currently selected in the analysis
                 // filter.
                 if (changed && cbADSBranch.SelectedItem != null
-                    && cbADSBranch.SelectedItem is Branch)
+                    && cbADSBranch.SelectedItem is Data.Branch)
                 {
-                    Branch br = (Branch)cbADSBranch.SelectedItem;
+                    Data.Branch br = (Data.Branch)cbADSBranch.SelectedItem;
                     if (br == null) return;
 
                     DataSource.SaveBranch(br);
@@ -648,7 +647,7 @@ namespace FridgeLog
 
             // A copy of the unit list is iterated. Changing the selected unit and refilling the
             // view could otherwise alter b.Fridges during the loop.
-            List<Data.Fridge> frlist = new List<Fridge>();
+            List<Data.Fridge> frlist = new List<Data.Fridge>();
             foreach (Data.Fridge fr in b.Fridges)
                 frlist.Add(fr);
 

@@ -7,8 +7,6 @@ using System.IO;
 using System.Windows.Forms;
 using System.Resources;
 using Microsoft.Win32;
-using Data;
-using FridgeLog.ConfigFridgeLogger;
 using Storage;
 using System.Drawing;
 using System.Text;
@@ -31,8 +29,8 @@ namespace FridgeLog
             }
             // The list item's Tag holds the branch name; the branch object is looked up by that
             // name.
-            Data.Data.Branch my_branch = null;
-            foreach (Data.Data.Branch branch in DataSource.Branches)
+            Data.Branch my_branch = null;
+            foreach (Data.Branch branch in DataSource.Branches)
                 if (branch.Name == (string)lvBranches.SelectedItems[0].Tag)
                 {
                     my_branch = branch;
@@ -98,8 +96,8 @@ namespace FridgeLog
                                                 // Fridge Not Exist
                                                 if (null == my_branch.FindFridge(label))
                                                 {
-                                                    Data.Data.Profile profilo;
-                                                    Data.Data.Fridge my_fridge = new Data.Data.Fridge
+                                                    Data.Profile profilo;
+                                                    Data.Fridge my_fridge = new Data.Fridge
                                                     {
                                                         Name = label, Unit = unit
                                                     };
@@ -109,7 +107,7 @@ namespace FridgeLog
                                                     // "0A1B2C3D4E5F60" becomes "0A-1B-2C-3D-4E-5F-60". A
                                                     // shorter serial throws, and the row is logged under
                                                     // "Errore".
-                                                    my_fridge.TempStick = new Data.Data.Datalogger
+                                                    my_fridge.TempStick = new Data.Datalogger
                                                     {
                                                         Name = ser.Substring(0, 2) + "-" + ser.Substring(2, 2) + "-" + ser.Substring(4, 2) + "-" + ser.Substring(6, 2) + "-" + ser.Substring(8, 2) + "-" + ser.Substring(10, 2) + "-" + ser.Substring(12, 2),
                                                         Expiry = scad
@@ -120,7 +118,7 @@ namespace FridgeLog
                                                     profilo = DataSource.FindProfile(prof);
                                                     if (null != profilo)
                                                     {
-                                                        my_fridge.Profiles.Add(new Data.Data.Profile(profilo));
+                                                        my_fridge.Profiles.Add(new Data.Profile(profilo));
                                                         my_branch.Fridges.Add(my_fridge);
                                                         done++;
                                                     }
@@ -251,8 +249,8 @@ namespace FridgeLog
             // that point and the view stays hidden.
             visualViewForm.Hide();
             tcMain.SelectedTab = m_tabs[2];
-            Data.Data.Branch Branch = null;
-            foreach (Data.Data.Branch branch in DataSource.Branches)
+            Data.Branch Branch = null;
+            foreach (Data.Branch branch in DataSource.Branches)
                 if (branch.Name == e.visualSensor.Branch)
                 {
                     Branch = branch;
@@ -261,8 +259,8 @@ namespace FridgeLog
             if (Branch == null) return;
             cbADSBranch.SelectedItem = Branch;
             FillCBFridges(Branch);
-            Data.Data.Fridge Fridge = null;
-            foreach (Data.Data.Fridge fridge in Branch.Fridges)
+            Data.Fridge Fridge = null;
+            foreach (Data.Fridge fridge in Branch.Fridges)
                 if (fridge.Name == e.visualSensor.Fridge)
                 {
                     Fridge = fridge;
@@ -288,19 +286,19 @@ namespace FridgeLog
             string s = "Packing data";
             dbg.AppendLine(s);
             Console.WriteLine(s);
-            foreach (Data.Data.Branch branch in DataSource.Branches)
+            foreach (Data.Branch branch in DataSource.Branches)
             {
                 s = "\tBranch " + branch.Name;
                 dbg.AppendLine(s);
                 Console.WriteLine(s);
-                foreach (Data.Data.Fridge fridge in branch.Fridges)
+                foreach (Data.Fridge fridge in branch.Fridges)
                 {
                     s = "\t\tFridge " + fridge.Name;
                     dbg.AppendLine(s);
                     Console.WriteLine(s);
                     // Readings live under Root\branches\<branch>\Fridges\<fridge>; every fridge in
                     // every branch is packed, and the log is copied to the clipboard.
-                    string dir = Path.Combine(Path.Combine(Path.Combine(Path.Combine(DataSource.Root,"branches"), branch.Name),"Fridges"), fridge.Name);
+                    string dir = Path.Combine(Path.Combine(Path.Combine(Path.Combine(DataSource.Root,"branches"), branch.Name),"fridges"), fridge.Name);
                     STORE store = new STORE(dir);
                     store.Pack(dbg);
                 }

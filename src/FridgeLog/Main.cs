@@ -68,19 +68,19 @@ namespace FridgeLog
     private void SetTitleSplash(string T)
     {
       if (splash == null) return;
-      splash.Invoke(ehSetTitle, T);
+      splash.Invoke(ehSetTitle, T, EventArgs.Empty);
     }
 
     private void SetActionSplash(string A)
     {
       if (splash == null) return;
-      splash.Invoke(ehSetCurrentAction, A);
+      splash.Invoke(ehSetCurrentAction, A, EventArgs.Empty);
     }
 
     private void CloseSplash()
     {
       if (splash == null) return;
-      splash.Invoke(new EventHandler(splash.FadeAndClose));
+      splash.Invoke(new EventHandler(splash.FadeAndClose), splash, EventArgs.Empty);
       splash = null;
     }
 

@@ -75,7 +75,7 @@ namespace FridgeLog
 
             switch (MaxLevel)
             {
-                case Data.User.LEVEL.SIMPLE:
+                case Data.User.LEVEL.STANDARD:
                 {
                     cbLevel.Enabled = false;
                     // Index 3 goes first so that index 2 still names the same item; only items 0
@@ -85,7 +85,7 @@ namespace FridgeLog
                     break;
                 }
 
-                case Data.User.LEVEL.BASE:
+                case Data.User.LEVEL.ADVANCED:
                 {
                     cbLevel.Items.RemoveAt(3);
                     cbLevel.Items.RemoveAt(2);
@@ -192,7 +192,7 @@ namespace FridgeLog
 
                 foreach (Data.Fridge f in b.Fridges)
                 {
-                    if (!lbPermissions.Items.Contains(b.Reference + " | " + f.Name))
+                    if (!lbPermissions.Items.Contains(b.Name + " | " + f.Name))
                     {
                         availables.Add(b.Name + " | " + f.Name);
                     }

@@ -13,15 +13,15 @@ namespace SolnoRel
     /// Byte-level serial device access. Each call returns true on success, and getByte writes its
     /// result through the ref argument.
     /// </summary>
-    public interface device
+    public abstract class device
     {
-        string[] listDevices();
-        bool open(int device, uint baud);
-        bool close();
-        bool putByte(byte b);
-        bool getByte(ref byte b);
-        bool flush();
-        bool synchronize();
-        bool signal(bool on);
+        public abstract string[] listDevices();
+        public abstract bool open(int device, uint baud);
+        public abstract bool close();
+        public abstract bool putByte(byte b);
+        public abstract bool getByte(ref byte b);
+        public abstract bool flush();
+        public abstract bool synchronize();
+        public abstract bool signal(bool on);
     }
 }

@@ -4,7 +4,7 @@ using System.Linq;
 using System.Text;
 using System.Timers;
 using System.IO;
-using FridgeLog.Storage;
+using Storage;
 
 namespace FridgeLog.Visualizer
     {

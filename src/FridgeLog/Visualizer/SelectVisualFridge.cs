@@ -1,29 +1,28 @@
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
-using FridgeLog.Data;
 
 namespace FridgeLog.Visualizer
     {
     public partial class SelectVisualFridge : Form
         {
-        private BindingList<Branch> branches;
+        private BindingList<Data.Branch> branches;
         private VisualData visualData;
 
         /// <summary>
         /// Lists only branches with at least one fridge that is on no view, so branches without
         /// fridges are left out. Names match ignoring case.
         /// </summary>
-        public SelectVisualFridge(BindingList<Branch> branches, VisualData visualData)
+        public SelectVisualFridge(BindingList<Data.Branch> branches, VisualData visualData)
             {
             InitializeComponent();
             this.branches = branches;
             this.visualData = visualData;
             int n;
-            foreach (Branch b in branches)
+            foreach (Data.Branch b in branches)
                 {
                 n = 0;
-                foreach (Fridge f in b.Fridges)
+                foreach (Data.Fridge f in b.Fridges)
                     {
                     // n counts placed fridges. Breaking on the first matching view keeps a fridge
                     // shown on several views from being counted twice.
@@ -64,9 +63,9 @@ namespace FridgeLog.Visualizer
         private void lbBranches_SelectedValueChanged(object sender, EventArgs e)
             {
             lbFridges.Items.Clear();
-            if (lbBranches.SelectedItem == null || !(lbBranches.SelectedItem is Branch)) return;
-            Branch b = (Branch)lbBranches.SelectedItem;
-            foreach (Fridge f in b.Fridges)
+            if (lbBranches.SelectedItem == null || !(lbBranches.SelectedItem is Data.Branch)) return;
+            Data.Branch b = (Data.Branch)lbBranches.SelectedItem;
+            foreach (Data.Fridge f in b.Fridges)
                 {
                 bool found = false;
                 if (visualData != null)

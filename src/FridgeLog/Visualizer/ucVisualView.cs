@@ -6,7 +6,6 @@ using System.Text;
 using System.Windows.Forms;
 using System.Drawing;
 using FridgeLog.Visualizer;
-using FridgeLogData;
 using System.IO;
 using Syrinx;
 
@@ -141,7 +140,7 @@ namespace FridgeLog.Visualizer
         /// </summary>
         private string BuildPath(VisualSensor VS)
         {
-            return Path.Combine(root, Path.Combine("Branches", Path.Combine(VS.Branch, Path.Combine("Fridges", VS.Fridge))));
+            return Path.Combine(root, Path.Combine("branches", Path.Combine(VS.Branch, Path.Combine("fridges", VS.Fridge))));
         }
 
         /// <summary>
