@@ -29,8 +29,8 @@ namespace Storage
             What[1] = value2;
         }
 
-        public double Value { get { return What[0]; } set { What[0] = value; } }
-        public double Value2 { get { return What[1]; } set { What[1] = value; } }
+        public double Value { get { return What[0]; } }
+        public double Value2 { get { return What[1]; } }
     }
 
     /// <summary>

@@ -184,9 +184,8 @@ static void answerFLI(unit *u, packet *p)
 	uint8_t *data;
 	long length = readFile(u->path, &data);
 	switch (p->type) {
-	case 0x01: /* UNIT_INFO: connect 0, clock 1, address 5, name 6, firmware 22, logRec 28, logTot 30 */
-		memset(p->content, 0, 1054);
-		p->content[0] = 1;
+	case 0x01: /* UNIT_INFO: connect 0 (as asked), clock 1, address 5, name 6, firmware 22, logRec 28, logTot 30 */
+		memset(p->content + 1, 0, 1053);
 		put32(p->content + 1, clock2000(u));
 		p->content[5] = 1;
 		memcpy(p->content + 6, u->name, strlen(u->name) < 16 ? strlen(u->name) : 16);
