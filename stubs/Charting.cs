@@ -787,7 +787,7 @@ namespace System.Windows.Forms.DataVisualization.Charting
                 foreach (double v in Ticks(a.XMin, a.XMax, p.Width, XLabelWidth(g, a), a.XIsDate)) {
                     string text = Label(a.AxisX, v, a.XIsDate);
                     float w = g.MeasureString(text, f).Width;
-                    float x = Clamp(XPixel(a, v) - w / 2, p.Left - w / 2, p.Right - w / 2);
+                    float x = XPixel(a, v) - w / 2;
                     g.DrawString(text, f, Brushes.Black, x, p.Bottom + 3);
                 }
             }
@@ -970,8 +970,10 @@ namespace System.Windows.Forms.DataVisualization.Charting
             float height = Math.Max(r.Height - top - bottom, 1);
             float left = a.ShowY ? YLabelWidth(g, a.AxisY, a.YMin, a.YMax, height) + 8 : 8;
             float right = a.ShowY2 ? YLabelWidth(g, a.AxisY2, a.Y2Min, a.Y2Max, height) + 8 : 8;
-            if (a.ShowX)
+            if (a.ShowX) {
+                left = Math.Max(left, XLabelWidth(g, a) / 2);
                 right = Math.Max(right, XLabelWidth(g, a) / 2);
+            }
             a.PlotRect = new RectangleF(r.Left + left, r.Top + top, Math.Max(r.Width - left - right, 1), height);
         }
 

@@ -77,8 +77,8 @@ namespace FridgeLog
 			// 
 			// AddPermission
 			// 
-			this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
 			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+			this.Text = "Permissions";
 			this.CancelButton = this.bCancel;
 			this.ClientSize = new System.Drawing.Size(264, 211);
 			this.ControlBox = false;
@@ -90,7 +90,6 @@ namespace FridgeLog
 			this.ShowIcon = false;
 			this.ShowInTaskbar = false;
 			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
-			this.Text = "Permissions";
 			this.ResumeLayout(false);
 		}
 	}

@@ -106,21 +106,21 @@ namespace FridgeLog
 			// 
 			// lTempStick
 			// 
+			this.lTempStick.AutoSize = true;
 			this.lTempStick.Location = new System.Drawing.Point(12, 15);
 			this.lTempStick.Name = "lTempStick";
-			this.lTempStick.Size = new System.Drawing.Size(100, 13);
 			// 
 			// lDatalogger
 			// 
+			this.lDatalogger.AutoSize = true;
 			this.lDatalogger.Location = new System.Drawing.Point(120, 15);
 			this.lDatalogger.Name = "lDatalogger";
-			this.lDatalogger.Size = new System.Drawing.Size(200, 13);
 			// 
 			// lBranch
 			// 
+			this.lBranch.AutoSize = true;
 			this.lBranch.Location = new System.Drawing.Point(12, 42);
 			this.lBranch.Name = "lBranch";
-			this.lBranch.Size = new System.Drawing.Size(100, 13);
 			// 
 			// cbBranch
 			// 
@@ -133,9 +133,9 @@ namespace FridgeLog
 			// 
 			// lFridge
 			// 
+			this.lFridge.AutoSize = true;
 			this.lFridge.Location = new System.Drawing.Point(12, 69);
 			this.lFridge.Name = "lFridge";
-			this.lFridge.Size = new System.Drawing.Size(100, 13);
 			// 
 			// cbFridge
 			// 
@@ -167,8 +167,8 @@ namespace FridgeLog
 			// 
 			// Datalogger2Fridge
 			// 
-			this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
 			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+			this.Text = "Datalogger";
 			this.CancelButton = this.bCancel;
 			this.ClientSize = new System.Drawing.Size(344, 135);
 			this.ControlBox = false;

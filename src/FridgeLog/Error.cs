@@ -109,22 +109,22 @@ namespace FridgeLog
 			// 
 			// lWhenTitle
 			// 
+			this.lWhenTitle.AutoSize = true;
 			this.lWhenTitle.Location = new System.Drawing.Point(12, 12);
 			this.lWhenTitle.Name = "lWhenTitle";
-			this.lWhenTitle.Size = new System.Drawing.Size(110, 13);
 			this.lWhenTitle.Text = "Date/time";
 			// 
 			// lWhen
 			// 
+			this.lWhen.AutoSize = true;
 			this.lWhen.Location = new System.Drawing.Point(130, 12);
 			this.lWhen.Name = "lWhen";
-			this.lWhen.Size = new System.Drawing.Size(230, 13);
 			// 
 			// lWhat
 			// 
+			this.lWhat.AutoSize = true;
 			this.lWhat.Location = new System.Drawing.Point(12, 38);
 			this.lWhat.Name = "lWhat";
-			this.lWhat.Size = new System.Drawing.Size(110, 13);
 			this.lWhat.Text = "Description";
 			// 
 			// tbWhat
@@ -137,9 +137,9 @@ namespace FridgeLog
 			// 
 			// lCorrection
 			// 
+			this.lCorrection.AutoSize = true;
 			this.lCorrection.Location = new System.Drawing.Point(12, 84);
 			this.lCorrection.Name = "lCorrection";
-			this.lCorrection.Size = new System.Drawing.Size(110, 13);
 			this.lCorrection.Text = "Correction";
 			// 
 			// tbCorrection
@@ -152,9 +152,9 @@ namespace FridgeLog
 			// 
 			// lNote
 			// 
+			this.lNote.AutoSize = true;
 			this.lNote.Location = new System.Drawing.Point(12, 130);
 			this.lNote.Name = "lNote";
-			this.lNote.Size = new System.Drawing.Size(110, 13);
 			this.lNote.Text = "Note";
 			// 
 			// tbNote
@@ -206,8 +206,8 @@ namespace FridgeLog
 			// 
 			// Error
 			// 
-			this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
 			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+			this.Text = "Error";
 			this.CancelButton = this.bCancel;
 			this.ClientSize = new System.Drawing.Size(384, 243);
 			this.ControlBox = false;
@@ -228,7 +228,6 @@ namespace FridgeLog
 			this.ShowIcon = false;
 			this.ShowInTaskbar = false;
 			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
-			this.Text = "Error";
 			this.Load += new System.EventHandler(this.Error_Load);
 			((System.ComponentModel.ISupportInitialize)(this.epError)).EndInit();
 			this.ResumeLayout(false);

@@ -65,8 +65,8 @@ namespace FridgeLog
 			// OnlineUpdate
 			// 
 			this.AcceptButton = this.bOk;
-			this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
 			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+			this.Text = "Update";
 			this.CancelButton = this.bCancel;
 			this.ClientSize = new System.Drawing.Size(314, 95);
 			this.ControlBox = false;

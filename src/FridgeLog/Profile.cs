@@ -82,8 +82,8 @@ namespace FridgeLog
 			// 
 			// Profile
 			// 
-			this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
 			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+			this.Text = "Profile";
 			this.CancelButton = this.bCancel;
 			this.ClientSize = new System.Drawing.Size(w, this.bOk.Bottom + 8);
 			this.ControlBox = false;

@@ -78,8 +78,8 @@ namespace FridgeLog
 			// 
 			// ProfileAdd
 			// 
-			this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
 			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+			this.Text = "Profile";
 			this.CancelButton = this.bCancel;
 			this.ClientSize = new System.Drawing.Size(264, 211);
 			this.ControlBox = false;

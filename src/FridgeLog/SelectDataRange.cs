@@ -66,9 +66,9 @@ namespace FridgeLog
 			// 
 			// lFrom
 			// 
+			this.lFrom.AutoSize = true;
 			this.lFrom.Location = new System.Drawing.Point(12, 15);
 			this.lFrom.Name = "lFrom";
-			this.lFrom.Size = new System.Drawing.Size(90, 13);
 			// 
 			// dtFrom
 			// 
@@ -80,9 +80,9 @@ namespace FridgeLog
 			// 
 			// lTo
 			// 
+			this.lTo.AutoSize = true;
 			this.lTo.Location = new System.Drawing.Point(12, 41);
 			this.lTo.Name = "lTo";
-			this.lTo.Size = new System.Drawing.Size(90, 13);
 			// 
 			// dtTo
 			// 
@@ -114,8 +114,8 @@ namespace FridgeLog
 			// 
 			// SelectDataRange
 			// 
-			this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
 			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+			this.Text = "Time range";
 			this.CancelButton = this.bCancel;
 			this.ClientSize = new System.Drawing.Size(264, 107);
 			this.ControlBox = false;
