@@ -26,8 +26,8 @@ namespace System.Windows.Forms.DataVisualization.Charting
     public enum BorderSkinStyle { None, Emboss }
     public enum Docking { Top, Right, Bottom, Left }
     public enum LegendStyle { Column, Row, Table }
-    public enum MarkerStyle { None, Square, Circle, Star5 }
-    public enum DateTimeIntervalType { Auto, Number, Days, Hours, Minutes, Seconds }
+    public enum MarkerStyle { None, Circle, Star5 }
+    public enum DateTimeIntervalType { Auto, Number, Seconds }
     public enum AxisEnabled { Auto, True, False }
     public enum AxisName { X, Y, X2, Y2 }
     public enum ChartElementType { Nothing, Title, PlottingArea, DataPoint, LegendArea }
@@ -841,9 +841,7 @@ namespace System.Windows.Forms.DataVisualization.Charting
                     float d = i % 2 == 0 ? r : r * 0.4f;
                     shape[i] = new PointF(c.X + d * (float)Math.Cos(angle), c.Y + d * (float)Math.Sin(angle));
                 }
-            } else if (s.MarkerStyle == MarkerStyle.Square)
-                shape = new PointF[] { new PointF(c.X - r, c.Y - r), new PointF(c.X + r, c.Y - r), new PointF(c.X + r, c.Y + r), new PointF(c.X - r, c.Y + r) };
-            else
+            } else
                 shape = null;
             using (Brush b = new SolidBrush(s.MarkerColor.IsEmpty ? seriesColor : s.MarkerColor))
                 if (shape != null) g.FillPolygon(b, shape); else g.FillEllipse(b, c.X - r, c.Y - r, 2 * r, 2 * r);
@@ -882,8 +880,8 @@ namespace System.Windows.Forms.DataVisualization.Charting
                     le.Rect = new RectangleF(0, 0, 26 + g.MeasureString(le.Text, Font).Width, fh);
             }
             if (legendEntries.Count > 0) {
-                if (lg.Docking == Docking.Top || lg.Docking == Docking.Bottom) {
-                    // Rows, each laid out along the full width and placed by Alignment.
+                if (lg.Docking == Docking.Bottom) {
+                    // Rows along the bottom, each placed by Alignment.
                     List<List<LegendEntry>> rows = new List<List<LegendEntry>> { new List<LegendEntry>() };
                     float used = 0;
                     foreach (LegendEntry le in legendEntries) {
@@ -895,7 +893,7 @@ namespace System.Windows.Forms.DataVisualization.Charting
                         used += le.Rect.Width;
                     }
                     float h = rows.Count * fh + 6;
-                    legendRect = new RectangleF(rest.Left, lg.Docking == Docking.Bottom ? rest.Bottom - h : rest.Top, rest.Width, h);
+                    legendRect = new RectangleF(rest.Left, rest.Bottom - h, rest.Width, h);
                     for (int i = 0; i < rows.Count; i++) {
                         float w = 0;
                         foreach (LegendEntry le in rows[i])
@@ -907,19 +905,16 @@ namespace System.Windows.Forms.DataVisualization.Charting
                         }
                     }
                     rest.Height -= h + 4;
-                    if (lg.Docking == Docking.Top)
-                        rest.Y += h + 4;
                 } else {
+                    // A column at the right.
                     float w = 0;
                     foreach (LegendEntry le in legendEntries)
                         w = Math.Max(w, le.Rect.Width);
                     w += 8;
-                    legendRect = new RectangleF(lg.Docking == Docking.Left ? rest.Left : rest.Right - w, rest.Top, w, legendEntries.Count * fh + 6);
+                    legendRect = new RectangleF(rest.Right - w, rest.Top, w, legendEntries.Count * fh + 6);
                     for (int i = 0; i < legendEntries.Count; i++)
                         legendEntries[i].Rect.Location = new PointF(legendRect.Left + 4, legendRect.Top + 3 + i * fh);
                     rest.Width -= w + 4;
-                    if (lg.Docking == Docking.Left)
-                        rest.X += w + 4;
                 }
             }
 
@@ -1086,12 +1081,7 @@ namespace System.Windows.Forms.DataVisualization.Charting
 
         private static double Days(double width, DateTimeIntervalType type)
         {
-            switch (type) {
-                case DateTimeIntervalType.Seconds: return width / 86400;
-                case DateTimeIntervalType.Minutes: return width / 1440;
-                case DateTimeIntervalType.Hours: return width / 24;
-                default: return width;
-            }
+            return type == DateTimeIntervalType.Seconds ? width / 86400 : width;
         }
 
         private static Pen GridPen(Grid grid)
