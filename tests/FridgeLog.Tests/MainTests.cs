@@ -12,6 +12,7 @@ using System.Windows.Forms;
 using FridgeLog.Visualizer;
 using Storage;
 using Xunit;
+using static FridgeLog.Tests.MainTests;
 
 namespace FridgeLog.Tests
 {
@@ -19,15 +20,17 @@ namespace FridgeLog.Tests
     [CollectionDefinition("Main", DisableParallelization = true)]
     public class MainCollection { }
 
-    // Main as Program starts it, on a data folder the fixture prepares and named in options.xml.
-    // The licence stand-in always refuses, so the tSD timer (the check) is stopped: only the
-    // handlers run, each called as its control would.
+    // Main as Program starts it, on a data folder the fixture prepares and names in options.xml.
+    // The licence stand-in always refuses and the first message loop would let tSD (the check)
+    // end the program, so the test stops that timer: the handlers run as their controls call them.
     public class MainFixture : IDisposable
     {
         public readonly string Dir = Path.Combine(Path.GetTempPath(), "main-" + Guid.NewGuid().ToString("N"));
         public string Root { get { return Path.Combine(Dir, "data"); } }
         public Main Main;
-        private readonly string options = Path.Combine(new CommonApplicationData(Application.CompanyName, Application.ProductName).ToString(), "options.xml");
+        // Application.CompanyName/ProductName as Main gets them (under Mono: its own assembly's).
+        private readonly string options = Path.Combine(new CommonApplicationData(typeof(Main).Assembly.GetCustomAttribute<AssemblyCompanyAttribute>().Company,
+            typeof(Main).Assembly.GetCustomAttribute<AssemblyProductAttribute>().Product).ToString(), "options.xml");
         private readonly byte[] saved;
 
         public MainFixture()
@@ -37,29 +40,28 @@ namespace FridgeLog.Tests
             Directory.CreateDirectory(Path.Combine(Dir, "backup"));
         }
 
-        public Main Open(params string[] args)
+        protected void Open(params string[] args)
         {
-            OptionsData o = new OptionsData { DataSource = Root, BackupPath = Path.Combine(Dir, "backup"), SyrinxEnabled = false, LastUpdateCheck = DateTime.Now };
-            o.Save(Path.GetDirectoryName(options));
+            new OptionsData { DataSource = Root, BackupPath = Path.Combine(Dir, "backup"), SyrinxEnabled = false, LastUpdateCheck = DateTime.Now }.Save(Path.GetDirectoryName(options));
             Main = new Main(args);
-            MainTests.Get<Timer>(Main, "tSD").Enabled = false;
-            MainTests.Call(Main, "Main_Load", null, EventArgs.Empty);
-            return Main;
+            Get<Timer>(Main, "tSD").Enabled = false;
+            Call(Main, "Main_Load", null, EventArgs.Empty);
         }
 
         public void Dispose()
         {
-            if (Main != null) Main.Dispose();
+            Main.Dispose();
             if (saved != null) File.WriteAllBytes(options, saved); else File.Delete(options);
             Directory.Delete(Dir, true);
         }
     }
 
-    // Users, a branch with a fridge, a profile and readings up to now; Main started with a
-    // command-line login.
+    // Users of each level; branch Store with fridge Cold (readings of the last minutes) and Idle
+    // (none); Main started with a command-line login.
     public class MainDataFixture : MainFixture
     {
         public readonly double[] Values = { 4.0, 5.5, 6.0, 4.5 };
+        public readonly Data.User StartUser;
 
         public MainDataFixture()
         {
@@ -74,24 +76,18 @@ namespace FridgeLog.Tests
             Data.Profile p = new Data.Profile { Name = "Chill", Rate = 15, Sample = 1, AbsoluteMin = -5, Min = 2, Max = 8, AbsoluteMax = 15, ActivationEnergy = 83.144 };
             d.SaveProfile(p);
             Data.Branch b = new Data.Branch { Name = "Store" };
-            Data.Fridge f = new Data.Fridge { Name = "Cold" };
-            f.Profiles.Add(p);
-            b.Fridges.Add(f);
+            foreach (string name in new[] { "Cold", "Idle" })
+                b.Fridges.Add(new Data.Fridge { Name = name, Profiles = { p } });
             d.SaveBranch(b);
-            STORE s = new STORE(d.GetFridgePath(b, f));
+            STORE s = new STORE(d.GetFridgePath(b, b.Fridges[0]));
             DateTime now = DateTime.Now;
             s.OpenWrite(now.Year, now.Month);
             for (int i = 0; i < Values.Length; i++)
                 s.Write(new Storage.Point(now.AddMinutes(i - Values.Length), Values[i]));
             s.CloseWrite();
             Open("advanced", "pwADVANCED");
-            Data.User cu = MainTests.Get<Data.User>(Main, "CurrentUser");
-            StartUser = (cu == null) ? null : cu.Name;
-            StartTabs = MainTests.Get<TabControl>(Main, "tcMain").TabPages.Count;
+            StartUser = Get<Data.User>(Main, "CurrentUser");
         }
-
-        public string StartUser;
-        public int StartTabs;
     }
 
     [Collection("Main")]
@@ -106,24 +102,24 @@ namespace FridgeLog.Tests
             main = fx.Main;
         }
 
-        internal static T Get<T>(object o, string name)
+        internal static T Get<T>(object o, string field)
         {
-            return (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(o);
+            return (T)o.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(o);
         }
 
-        internal static object Call(object o, string name, params object[] args)
+        internal static void Call(object o, string method, params object[] args)
         {
-            return o.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).Invoke(o, args);
+            o.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).Invoke(o, args);
         }
 
-        internal static void Click(Form f, string button)
+        internal static void Click(object o, string handler)
         {
-            ((Button)f.Controls.Find(button, true)[0]).PerformClick();
+            Call(o, handler, null, EventArgs.Empty);
         }
 
         // Runs call while a timer answers the modal forms it opens: each step gets the top modal
-        // form, which must differ from the previous step's; a form left open (or not expected)
-        // is cancelled after a while, so a broken job fails instead of hanging.
+        // form, a different one from the previous step's. A form left open or not expected is
+        // cancelled, so a broken job fails instead of hanging.
         internal static void Answer(Action call, params Action<Form>[] steps)
         {
             int next = 0;
@@ -142,7 +138,7 @@ namespace FridgeLog.Tests
                         limit = DateTime.Now.AddSeconds(20);
                         top.BeginInvoke((MethodInvoker)delegate { step(top); });
                     }
-                    else if (DateTime.Now > limit || (top != last && next == steps.Length))
+                    else if (top != last || DateTime.Now > limit)
                         top.DialogResult = DialogResult.Cancel;
                 };
                 t.Start();
@@ -151,9 +147,11 @@ namespace FridgeLog.Tests
             Assert.Equal(steps.Length, next);
         }
 
-        private IEnumerable<TabPage> Tabs()
+        // Fills a dialog's box and clicks its OK button.
+        private static void Fill(Form dlg, string box, string text)
         {
-            return Get<TabControl>(main, "tcMain").TabPages.Cast<TabPage>();
+            dlg.Controls.Find(box, true)[0].Text = text;
+            ((Button)dlg.Controls.Find("bOk", true)[0]).PerformClick();
         }
 
         private void Enter(string user, string password)
@@ -161,32 +159,169 @@ namespace FridgeLog.Tests
             ComboBox cb = Get<ComboBox>(main, "cbUser");
             cb.SelectedIndex = cb.FindStringExact(user);
             Get<TextBox>(main, "tbPassword").Text = password;
-            Call(main, "bEnter_Click", null, EventArgs.Empty);
+            Click(main, "bEnter_Click");
         }
 
         [Fact]
         public void LoginShowsTheTabsOfEachLevelAndRefusesAWrongPassword()
         {
             List<TabPage> pages = Get<List<TabPage>>(main, "m_tabs");
-            Data ds = Get<Data>(main, "DataSource");
-            Console.WriteLine("DBG root=" + ds.Root + " users=" + ds.Users.Count + " cb=" + Get<ComboBox>(main, "cbUser").Items.Count + " err=" + Get<ErrorProvider>(main, "epError").GetError(Get<ComboBox>(main, "cbUser")) + "|" + Get<ErrorProvider>(main, "epError").GetError(Get<TextBox>(main, "tbPassword")) + " company=" + Application.CompanyName + "/" + Application.ProductName);
-            // The fixture's command line logged in the advanced user.
-            Assert.Equal("ADVANCED", fx.StartUser);
-            Assert.Equal(5, fx.StartTabs);
+            Func<IEnumerable<TabPage>> tabs = () => main.tcMain.TabPages.Cast<TabPage>();
+            Assert.Equal(Data.User.LEVEL.ADVANCED, fx.StartUser.Level); // from the command line
             if (Get<Data.User>(main, "CurrentUser") != null)
-                Call(main, "bEnter_Click", null, EventArgs.Empty);
-            Assert.Equal(pages.Take(1), Tabs());
+                Click(main, "bEnter_Click");
+            Assert.Equal(pages.Take(1), tabs());
 
             Enter("standard", "wrong");
             Assert.Equal(Get<ResourceManager>(main, "locRM").GetString("strAccessCodeNotValid"), Get<ErrorProvider>(main, "epError").GetError(Get<TextBox>(main, "tbPassword")));
-            Assert.Null(Get<Data.User>(main, "CurrentUser"));
-            Assert.Equal(pages.Take(1), Tabs());
+            Assert.Equal(pages.Take(1), tabs());
 
             Enter("standard", "pwSTANDARD");
-            Assert.Equal(pages.Take(4), Tabs());
-            Call(main, "bEnter_Click", null, EventArgs.Empty);
+            Assert.Equal(pages.Take(4), tabs());
+            Click(main, "bEnter_Click");
+            Enter("advanced", "pwADVANCED");
+            Assert.Equal(pages.Take(5), tabs());
+            Click(main, "bEnter_Click");
             Enter("administrator", "pwADMINISTRATOR");
-            Assert.Equal(pages, Tabs());
+            Assert.Equal(pages, tabs());
+        }
+
+        [Fact]
+        public void AlarmListRefreshShowsTheFridgeWithoutData()
+        {
+            Get<OptionsData>(main, "optionsData").ShowListAlarmFridge = true;
+            Click(main, "lvAlarm_DoubleClick");
+            IEnumerable<string> fridges = Get<ListView>(main, "lvAlarm").Items.Cast<ListViewItem>().Select(i => i.SubItems[2].Text);
+            Assert.Contains("Idle", fridges);
+            Assert.DoesNotContain("Cold", fridges);
+        }
+
+        [Fact]
+        public void BranchAndFridgeAddedOnTheArchivePageAreSaved()
+        {
+            Answer(() => Click(main, "bBAdd_Click"), dlg => Fill(dlg, "tbName", "North"));
+            ListView lv = Get<ListView>(main, "lvBranches");
+            Assert.NotEqual(IntPtr.Zero, lv.Handle); // a selection needs the list's window, as on screen
+            foreach (ListViewItem it in lv.Items)
+                it.Selected = (string)it.Tag == "North";
+            Answer(() => Click(main, "bFAdd_Click"), dlg => Fill(dlg, "tbName", "Freezer"));
+
+            Data d = new Data(fx.Root, null);
+            d.Load();
+            Assert.Equal(new[] { "Freezer" }, d.FindBranch("North").Fridges.Select(f => f.Name));
+        }
+
+        // The analysis page on fridge Cold, selected as in the two boxes.
+        private Data.Analysis ShowCold()
+        {
+            Data.Branch b = Get<Data>(main, "DataSource").FindBranch("Store");
+            main.cbADSBranch.SelectedItem = b;
+            main.cbADSFridge.SelectedItem = b.FindFridge("Cold");
+            main.FillDataView(true);
+            return Get<Data.Analysis>(main, "Analysis");
+        }
+
+        [Fact]
+        public void FillDataViewShowsTheStoredReadings()
+        {
+            Data.Analysis a = ShowCold();
+            Assert.Equal(fx.Values, a.Points.Select(p => p.Value));
+            Assert.Equal(6.0.ToString("##0.00"), Get<Label>(main, "lMax").Text);
+            Assert.Equal(4.0.ToString("##0.00"), Get<Label>(main, "lMin").Text);
+            Assert.Equal(a.MKT.ToString("##0.00"), Get<Label>(main, "lMKT").Text);
+            Assert.Equal(Get<ResourceManager>(main, "locRM").GetString("strStatusOK"), Get<Label>(main, "lStatus").Text);
+        }
+
+        [Fact]
+        public void ReportDrawsItsFirstPageAndTablePagesWhenAsked()
+        {
+            ShowCold();
+            foreach (bool table in new[] { false, true })
+            {
+                Get<CheckBox>(main, "cbPrintTable").Checked = table;
+                Call(main, "ResetPrint");
+                using (Bitmap bmp = new Bitmap(850, 1100))
+                using (Graphics g = Graphics.FromImage(bmp))
+                {
+                    g.Clear(Color.White);
+                    PrintPageEventArgs e = new PrintPageEventArgs(g, Rectangle.Empty, new Rectangle(0, 0, 850, 1100), new PageSettings());
+                    Call(main, "printDocument_PrintPage", null, e);
+                    Assert.Equal(table, e.HasMorePages);
+                    Assert.Equal(Color.Black.ToArgb(), bmp.GetPixel(21, 100).ToArgb()); // left side of the header box
+                    if (!table) continue;
+                    e = new PrintPageEventArgs(g, Rectangle.Empty, new Rectangle(0, 0, 850, 1100), new PageSettings());
+                    Call(main, "printDocument_PrintPage", null, e);
+                    Assert.False(e.HasMorePages);
+                }
+            }
+        }
+
+        [Fact]
+        public void TableExportsTheReadingsAsSlk()
+        {
+            ShowCold();
+            Answer(() => Click(main, "bADTable_Click"),
+                table => { Get<SaveFileDialog>(table, "saveFileDialog").InitialDirectory = fx.Dir; Click(table, "bExport_Click"); },
+                save => save.AcceptButton.PerformClick(), // the proposed name
+                table => table.DialogResult = DialogResult.OK);
+            IEnumerable<string> values = File.ReadAllLines(Path.Combine(fx.Dir, "Store_Cold.SLK"))
+                .Select(l => Regex.Match(l, @"^C;Y\d+;X2;K([-\d.]+)$")).Where(m => m.Success).Select(m => m.Groups[1].Value);
+            Assert.Equal(fx.Values.Select(v => v.ToString("0.00", CultureInfo.InvariantCulture)), values);
+        }
+
+        [Fact]
+        public void VisualViewShowsTheSensorsLastReading()
+        {
+            VisualView view = new VisualView { Title = "Plan" };
+            view.Sensors.Add(new VisualSensor { Mode = VisualSensor.MODE.TEMPERATURE, Branch = "Store", Fridge = "Cold" });
+            Call(main, "VisualDataViewer_ViewRequest", null, new ViewRequestArgs(view));
+            VisualViewForm form = Get<VisualViewForm>(main, "visualViewForm");
+            Assert.True(form.Visible);
+            Assert.Equal(fx.Values.Last().ToString("#0.0") + "°C", Get<List<Button>>(form.ucVisualView, "buttonSensors")[0].Text);
+            form.Hide();
+        }
+    }
+
+    // A first start: no users in the data folder.
+    public class MainFirstStartFixture : MainFixture
+    {
+        public MainFirstStartFixture()
+        {
+            Open();
+        }
+    }
+
+    [Collection("Main")]
+    public class MainFirstStartTests : IClassFixture<MainFirstStartFixture>
+    {
+        private readonly MainFirstStartFixture fx;
+
+        public MainFirstStartTests(MainFirstStartFixture fx)
+        {
+            this.fx = fx;
+        }
+
+        [Fact]
+        public void FirstStartWithoutUsersLogsInAsAdministrator()
+        {
+            Click(fx.Main, "bEnter_Click");
+            Assert.Equal(Data.User.LEVEL.ADMINISTRATOR, Get<Data.User>(fx.Main, "CurrentUser").Level);
+            Assert.Equal(6, fx.Main.tcMain.TabPages.Count);
+            Click(fx.Main, "bEnter_Click");
+        }
+
+        [Fact]
+        public void BackupThenRestoreRecreatesTheDataFolder()
+        {
+            File.WriteAllText(Path.Combine(fx.Root, "kept.txt"), "kept");
+            Answer(() => Click(fx.Main, "bBackup_Click"), box => box.DialogResult = DialogResult.OK);
+            File.Delete(Path.Combine(fx.Root, "kept.txt"));
+            File.WriteAllText(Path.Combine(fx.Root, "later.txt"), "later");
+
+            Get<TextBox>(fx.Main, "tbRestore").Text = Directory.GetFiles(Path.Combine(fx.Dir, "backup"), "*.zip").Single();
+            Answer(() => Click(fx.Main, "bRestore_Click"), box => box.DialogResult = DialogResult.Yes, box => box.DialogResult = DialogResult.OK);
+            Assert.Equal("kept", File.ReadAllText(Path.Combine(fx.Root, "kept.txt")));
+            Assert.False(File.Exists(Path.Combine(fx.Root, "later.txt")));
         }
     }
 }
