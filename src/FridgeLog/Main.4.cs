@@ -563,7 +563,7 @@ namespace FridgeLog
 		{
 			if(printDocument.PrinterSettings.IsValid == false)
 			{
-				epError.SetError(bBranchPrint, locRM.GetString("strNoPrinter"));
+				epError.SetError(bADPrint, locRM.GetString("strNoPrinter"));
 				return;
 			}
 

@@ -340,7 +340,7 @@ namespace FridgeLog
                     string zipName = tbBackup.Text + Path.DirectorySeparatorChar + "FridgeLog_" + DateTime.Now.ToString("yyyyMMdd") + ".zip";
 
                     if (tbZIPName.Text.Length != 0)
-                        zipName = tbBackup.Text + tbZIPName.Text + ".zip";
+                        zipName = tbBackup.Text + Path.DirectorySeparatorChar + tbZIPName.Text + ".zip";
 
                     // The old archive is deleted first, so the new zip does not build on an
                     // existing file.
