@@ -28,6 +28,7 @@ namespace FridgeLog.Tests
         public readonly string Dir = Path.Combine(Path.GetTempPath(), "main-" + Guid.NewGuid().ToString("N"));
         public string Root { get { return Path.Combine(Dir, "data"); } }
         public Main Main;
+        protected bool Syrinx; // SyrinxEnabled of the options Open writes
         // Application.CompanyName/ProductName as Main gets them (under Mono: its own assembly's).
         private readonly string options = Path.Combine(new CommonApplicationData(typeof(Main).Assembly.GetCustomAttribute<AssemblyCompanyAttribute>().Company,
             typeof(Main).Assembly.GetCustomAttribute<AssemblyProductAttribute>().Product).ToString(), "options.xml");
@@ -42,7 +43,7 @@ namespace FridgeLog.Tests
 
         protected void Open(params string[] args)
         {
-            new OptionsData { DataSource = Root, BackupPath = Path.Combine(Dir, "backup"), SyrinxEnabled = false, LastUpdateCheck = DateTime.Now }.Save(Path.GetDirectoryName(options));
+            new OptionsData { DataSource = Root, BackupPath = Path.Combine(Dir, "backup"), SyrinxEnabled = Syrinx, LastUpdateCheck = DateTime.Now }.Save(Path.GetDirectoryName(options));
             Main = new Main(args);
             Get<Timer>(Main, "tSD").Enabled = false;
             Call(Main, "Main_Load", null, EventArgs.Empty);
