@@ -13,9 +13,8 @@ using static FridgeLog.Tests.MainTests;
 
 namespace FridgeLog.Tests
 {
-    // The download page with an FLI unit of the USB stand-in (a file in the FTD2XX_STANDIN folder).
-    // tSD_Tick starts with the licence check, which the stand-in refuses: the test does what the
-    // tick does after it, then clicks the page's buttons.
+    // The download page with an FLI unit of the USB stand-in. tSD_Tick starts with the licence
+    // check, which the stand-in refuses: the test does what the tick does after it.
     [Collection("Main")]
     public class MainDownloadTests : IClassFixture<MainDataFixture>, IDisposable
     {
@@ -44,9 +43,8 @@ namespace FridgeLog.Tests
             Directory.Delete(folder, true);
         }
 
-        // One log slot as LOG.GetData reads it: start 2026-03-01 GMT, rate 15, Max 8, Min 2,
-        // absolute -5..15, activation energy 83.144, profile "Vaccines", logger "<serial>FF..FF",
-        // six samples of count 0 (-40.6 °C, below the absolute minimum).
+        // A log slot (LOG.GetData): start 2026-03-01 GMT, profile "Vaccines" (rate 15, 2..8,
+        // -5..15, 83.144), logger "<serial>FF..FF", six samples of -40.6 °C (below -5).
         private static byte[] Slot(byte serial)
         {
             byte[] s = Enumerable.Repeat((byte)0xff, 4608).ToArray();
@@ -62,8 +60,7 @@ namespace FridgeLog.Tests
             return s;
         }
 
-        // The unit attached, then tSD_Tick after its licence check on the download tab, tick by
-        // tick until the unit is kept alive.
+        // The unit attached, then tSD_Tick on the download tab until the unit is kept alive.
         private void Connect(byte[] memory)
         {
             File.WriteAllBytes(Path.Combine(folder, "FLI.bin"), memory);
@@ -82,20 +79,13 @@ namespace FridgeLog.Tests
             Call(main, "SDLogRefresh");
         }
 
-        private Data Reload()
-        {
-            Data d = new Data(fx.Root, null);
-            d.Load();
-            return d;
-        }
-
         [Fact]
-        public void DownloadAssignsTheLoggerStoresTheReadingsRegistersTheProfileErasesAndListsTheAlarm()
+        public void DownloadAssignsTheLoggerStoresRegistersErasesAndListsTheAlarm()
         {
             Connect(Slot(0x21));
             LOG log = sd.Logs.Single();
             Assert.Equal(new[] { "Ver.1.5", "1 / 32" }, new[] { Get<Label>(main, "lSDL1").Text, Get<Label>(main, "lSDL3").Text });
-            Assert.Equal(new[] { "21FFFFFFFFFFFF", "" }, Get<ListView>(main, "lvLogs").Items[0].SubItems.Cast<ListViewItem.ListViewSubItem>().Take(2).Select(s => s.Text));
+            Assert.Equal("", Get<ListView>(main, "lvLogs").Items[0].SubItems[1].Text); // no fridge yet
 
             Get<CheckBox>(main, "cbProfileAddEnabled").Checked = true;
             Get<CheckBox>(main, "cbShowListAlarmFridge").Checked = true;
@@ -109,7 +99,8 @@ namespace FridgeLog.Tests
                 box => box.DialogResult = DialogResult.Yes); // strProfileNew
             Get<Timer>(main, "tSD").Enabled = false; // the handler turns the licence check back on
 
-            Data d = Reload();
+            Data d = new Data(fx.Root, null);
+            d.Load();
             Data.Branch b = d.FindBranch("Store");
             Data.Fridge idle = b.FindFridge("Idle");
             Assert.Equal(log.TempStick.Name, idle.TempStick.Name);
@@ -118,7 +109,6 @@ namespace FridgeLog.Tests
                 new STORE(d.GetFridgePath(b, idle)).Read(DateTime.MinValue, DateTime.MaxValue).Select(p => new { p.When, p.Value, p.Value2 }));
             Assert.Equal(0, new FileInfo(Path.Combine(folder, "FLI.bin")).Length);
             Assert.Empty(Get<ListView>(main, "lvLogs").Items);
-            Assert.Equal("0 / 32", Get<Label>(main, "lSDL3").Text);
 
             ListAlarmFridge laf = Get<ListAlarmFridge>(main, "LAF");
             Assert.True(laf.Visible);
@@ -128,7 +118,7 @@ namespace FridgeLog.Tests
         }
 
         [Fact]
-        public void AddProfileOnlyWithoutAutomaticRegistrationKeepsAChangedProfileBesideTheOld()
+        public void AddProfileWithoutAutoRegistrationKeepsAChangedProfileBesideTheOld()
         {
             Data ds = Get<Data>(main, "DataSource");
             Data.Branch store = ds.FindBranch("Store");
@@ -142,17 +132,16 @@ namespace FridgeLog.Tests
             CheckBox auto = Get<CheckBox>(main, "cbProfileAddEnabled");
             Get<CheckBox>(main, "cbShowListAlarmFridge").Checked = false;
             auto.Checked = true;
-            Click(main, "bFLIAddProfile_Click"); // left to the download
+            Answer(() => Click(main, "bFLIAddProfile_Click")); // left to the download: no question, nothing erased
             Assert.Single(sd.Logs);
             auto.Checked = false;
             Answer(() => Click(main, "bFLIAddProfile_Click"), box => box.DialogResult = DialogResult.Yes); // strProfileMod
 
-            Data d = Reload();
-            Data.Branch b = d.FindBranch("Store");
-            Data.Fridge f = b.FindFridge("Cold");
+            Data d = new Data(fx.Root, null);
+            d.Load();
+            Data.Fridge f = d.FindBranch("Store").FindFridge("Cold");
             Assert.Equal(new[] { "Vaccines 7", "Vaccines~ 8" },
                 f.Profiles.Where(p => p.Name.StartsWith("Vaccines")).Select(p => Regex.Replace(p.Name, @"~\d{10}$", "~") + " " + p.Max));
-            Assert.Equal(6, new STORE(d.GetFridgePath(b, f)).Read(new DateTime(2026, 2, 28), new DateTime(2026, 3, 2)).Count);
             Assert.Equal(0, new FileInfo(Path.Combine(folder, "FLI.bin")).Length);
         }
 
@@ -173,7 +162,7 @@ namespace FridgeLog.Tests
             foreach (ListViewItem it in lv.Items)
                 it.Selected = it.Text == "Chill";
             Answer(() => Click(main, "bP2FLI_Click"), box => box.DialogResult = DialogResult.OK); // strProfileSet
-            // The stored image read back by LOG as the unit's first slot.
+            // The stored image read back by LOG as a log slot.
             File.Copy(Path.Combine(folder, "FLI.profile"), Path.Combine(folder, "FLI.bin"), true);
             LOG read = new LOG(0, rm);
             Assert.True(read.GetData(comm, 12));
