@@ -147,7 +147,7 @@ namespace FridgeLog
             if ((lvFridges.SelectedItems.Count != 1))
             {
                 // Errore
-                epError.SetError(bFEdit, locRM.GetString("strFridgeSelect")+" " + optionsData.SensorLabel);
+                epError.SetError(bFDelete, locRM.GetString("strFridgeSelect")+" " + optionsData.SensorLabel);
                 return;
             }
             Data.Fridge fridge = null;

@@ -620,6 +620,8 @@ namespace FridgeLog
             }
 
             cbADSBranch.SelectedItem = b;
+            // The fridge box must hold the same objects as b.Fridges (FillDataView reloads them).
+            FillCBFridges(b);
 
             string Dep = b.ToString();
 
