@@ -679,7 +679,7 @@ namespace FridgeLog
     {
       if (LastTabPageWasSetup) SaveSetup();
 
-      if (VisualDataViewer.NeedSave) {
+      if (VisualDataViewer.NeedSave || (null != visualViewForm && visualViewForm.ucVisualView.NeedSave)) {
         visualData = VisualDataViewer.get();
         string filename = Path.Combine(optionsData.DataSource, "VisualData");
         visualData.Save(filename);

@@ -207,8 +207,9 @@ namespace FridgeLog.Visualizer
             }
         public bool Add(string folder)
             {
-            if (data.ContainsKey(folder) || !Directory.Exists(folder)) return false;
-            data.Add(folder, null);
+            if (!Directory.Exists(folder)) return false;
+            // A folder added again is read again at the next Check, so a rebuilt view gets its value.
+            data[folder] = null;
             return true;
             }
         public bool Enabled { get { return enabled; } set { enabled = value; } }

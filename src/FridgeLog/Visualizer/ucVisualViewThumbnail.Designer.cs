@@ -50,7 +50,7 @@ namespace FridgeLog.Visualizer
             this.lTitle.Dock = System.Windows.Forms.DockStyle.Bottom;
             this.lTitle.Location = new System.Drawing.Point(5, 156);
             this.lTitle.Name = "lTitle";
-            this.lTitle.Size = new System.Drawing.Size(140, 13);
+            this.lTitle.Size = new System.Drawing.Size(140, 16);
             this.lTitle.TabIndex = 1;
             this.lTitle.Text = "----";
             this.lTitle.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
