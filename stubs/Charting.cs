@@ -456,10 +456,21 @@ namespace System.Windows.Forms.DataVisualization.Charting
 
         internal PrintingManager(Chart chart) { this.chart = chart; }
 
-        /// <summary>Draws the chart into the given rectangle of a page (or any Graphics).</summary>
+        /// <summary>
+        /// Draws the chart into the given rectangle of a page (or any Graphics) as a picture at the
+        /// device's resolution (up to 300 dpi): a printer Graphics of Mono places and sizes text in
+        /// points whatever its PageUnit, so labels drawn on it directly would not meet the lines.
+        /// </summary>
         public void PrintPaint(Graphics graphics, Rectangle position)
         {
-            chart.Draw(graphics, position);
+            float scale = Math.Min(3, Math.Max(1, graphics.DpiX / 100));
+            using (Bitmap b = new Bitmap(Math.Max(1, (int)(position.Width * scale)), Math.Max(1, (int)(position.Height * scale)))) {
+                using (Graphics g = Graphics.FromImage(b)) {
+                    g.ScaleTransform(scale, scale);
+                    chart.Draw(g, new Rectangle(0, 0, position.Width, position.Height));
+                }
+                graphics.DrawImage(b, position);
+            }
         }
     }
 
