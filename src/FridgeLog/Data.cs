@@ -360,10 +360,15 @@ namespace FridgeLog {
 				return false;
 			}
 
+			/// <summary>
+			/// A branch is enabled by any permission on it ("*" or its name), whatever fridges it has.
+			/// </summary>
 			public bool Enabled(Branch B) {
-				foreach (Fridge F in B.Fridges)
-					if (Enabled(B.Name, F.Name))
+				foreach (string p in Permissions) {
+					string[] v = p.Split('|');
+					if (v.Length == 2 && (v[0] == "*" || v[0] == B.Name))
 						return true;
+				}
 				return false;
 			}
 

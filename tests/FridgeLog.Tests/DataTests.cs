@@ -122,7 +122,7 @@ namespace FridgeLog.Tests
 
             Data.User u = new Data.User();
             Assert.True(u.Enabled("*", "*"));
-            Assert.True(u.Enabled(b));
+            Assert.True(u.Enabled(new Data.Branch { Name = "Empty" })); // no fridges
 
             u.Permissions.Clear();
             u.AddPermission("A", "*");
@@ -132,7 +132,8 @@ namespace FridgeLog.Tests
             Assert.True(u.Enabled("B", "F9"));
             Assert.False(u.Enabled("B", "F2"));
             Assert.True(u.Enabled(a));
-            Assert.False(u.Enabled(b));
+            Assert.True(u.Enabled(b)); // a permission on one of its fridges
+            Assert.False(u.Enabled(new Data.Branch { Name = "C" }));
         }
 
         [Fact]
