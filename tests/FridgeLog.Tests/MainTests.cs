@@ -29,6 +29,7 @@ namespace FridgeLog.Tests
         public string Root { get { return Path.Combine(Dir, "data"); } }
         public Main Main;
         protected bool Syrinx; // SyrinxEnabled of the options Open writes
+        protected DateTime LastUpdateCheck = DateTime.Now; // of the options Open writes
         // Application.CompanyName/ProductName as Main gets them (under Mono: its own assembly's).
         private readonly string options = Path.Combine(new CommonApplicationData(typeof(Main).Assembly.GetCustomAttribute<AssemblyCompanyAttribute>().Company,
             typeof(Main).Assembly.GetCustomAttribute<AssemblyProductAttribute>().Product).ToString(), "options.xml");
@@ -43,7 +44,7 @@ namespace FridgeLog.Tests
 
         protected void Open(params string[] args)
         {
-            new OptionsData { DataSource = Root, BackupPath = Path.Combine(Dir, "backup"), SyrinxEnabled = Syrinx, LastUpdateCheck = DateTime.Now }.Save(Path.GetDirectoryName(options));
+            new OptionsData { DataSource = Root, BackupPath = Path.Combine(Dir, "backup"), SyrinxEnabled = Syrinx, LastUpdateCheck = LastUpdateCheck }.Save(Path.GetDirectoryName(options));
             Main = new Main(args);
             Get<Timer>(Main, "tSD").Enabled = false;
             Call(Main, "Main_Load", null, EventArgs.Empty);
@@ -149,7 +150,7 @@ namespace FridgeLog.Tests
         }
 
         // Fills a dialog's box and clicks its OK button.
-        private static void Fill(Form dlg, string box, string text)
+        internal static void Fill(Form dlg, string box, string text)
         {
             dlg.Controls.Find(box, true)[0].Text = text;
             ((Button)dlg.Controls.Find("bOk", true)[0]).PerformClick();
@@ -312,6 +313,18 @@ namespace FridgeLog.Tests
         }
 
         [Fact]
+        public void FirstBranchWithoutFridgesIsOfferedForAnalysisAndLoginsGoOn()
+        {
+            Click(fx.Main, "bEnter_Click");
+            Answer(() => Click(fx.Main, "bBAdd_Click"), dlg => Fill(dlg, "tbName", "Store"));
+            Assert.Equal(new[] { "Store" }, fx.Main.cbADSBranch.Items.Cast<Data.Branch>().Select(b => b.Name));
+            Click(fx.Main, "bEnter_Click");
+            Click(fx.Main, "bEnter_Click");
+            Assert.Equal("Store", fx.Main.cbADSBranch.SelectedItem.ToString());
+            Click(fx.Main, "bEnter_Click");
+        }
+
+        [Fact]
         public void BackupThenRestoreRecreatesTheDataFolder()
         {
             File.WriteAllText(Path.Combine(fx.Root, "kept.txt"), "kept");
@@ -323,6 +336,33 @@ namespace FridgeLog.Tests
             Answer(() => Click(fx.Main, "bRestore_Click"), box => box.DialogResult = DialogResult.Yes, box => box.DialogResult = DialogResult.OK);
             Assert.Equal("kept", File.ReadAllText(Path.Combine(fx.Root, "kept.txt")));
             Assert.False(File.Exists(Path.Combine(fx.Root, "later.txt")));
+        }
+    }
+
+    // The start's update check (last check over 7 days ago) asks the update stand-in's folder.
+    [Collection("Main")]
+    public class MainUpdateTests : MainFixture
+    {
+        [Fact]
+        public void ANewerVersionOnTheServerIsOfferedAtStart()
+        {
+            LastUpdateCheck = DateTime.Now.AddDays(-8);
+            Environment.SetEnvironmentVariable("ZALNOTECCLOUD_STANDIN", Dir);
+            try
+            {
+                File.WriteAllText(Path.Combine(Dir, "FridgeLog.version"), "1.0.0.1");
+                Answer(() => Open(), dlg => dlg.DialogResult = DialogResult.Cancel); // OnlineUpdate
+                Assert.NotNull(Get<object>(Main, "OnlineUpdater"));
+                Main.Dispose();
+
+                File.WriteAllText(Path.Combine(Dir, "FridgeLog.version"), "1.0.0.0");
+                Answer(() => Open());
+                Assert.Null(Get<object>(Main, "OnlineUpdater"));
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("ZALNOTECCLOUD_STANDIN", null);
+            }
         }
     }
 }
