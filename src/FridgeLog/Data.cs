@@ -347,14 +347,14 @@ namespace FridgeLog {
 			}
 
 			/// <summary>
-			/// A stored "*" matches any branch or fridge.
+			/// A stored "*" matches any branch or fridge; a null fridge stands for any of the branch's.
 			/// </summary>
 			public bool Enabled(string branch, string fridge) {
 				foreach (string p in Permissions) {
 					string[] v = p.Split('|');
 					if (v.Length != 2)
 						continue;
-					if ((v[0] == "*" || v[0] == branch) && (v[1] == "*" || v[1] == fridge))
+					if ((v[0] == "*" || v[0] == branch) && (fridge == null || v[1] == "*" || v[1] == fridge))
 						return true;
 				}
 				return false;
@@ -364,12 +364,7 @@ namespace FridgeLog {
 			/// A branch is enabled by any permission on it ("*" or its name), whatever fridges it has.
 			/// </summary>
 			public bool Enabled(Branch B) {
-				foreach (string p in Permissions) {
-					string[] v = p.Split('|');
-					if (v.Length == 2 && (v[0] == "*" || v[0] == B.Name))
-						return true;
-				}
-				return false;
+				return Enabled(B.Name, null);
 			}
 
 			public override string ToString() {
