@@ -3,7 +3,7 @@ using System.Linq;
 namespace SolnoRel
 {
     /// <summary>
-    /// Layout: address 0, length 2, error 4.
+    /// Layout: address 0, length 2, error 4, 5 bytes in all.
     /// </summary>
     public class packetMEM2 : packet
     {
@@ -21,14 +21,14 @@ namespace SolnoRel
             if ((type != packetDirectory.PKT_MEM2_WRITE)
                 && (type != packetDirectory.PKT_MEM2_READ)
                 ) throw new errorBADTYPE();
-            if (size < 4) throw new errorFORMAT();
+            if (size < 5) throw new errorFORMAT();
         }
 
         // check before set any property
         private void checkSet()
         {
             type = packetDirectory.PKT_MEM2_WRITE;
-            size = 4;
+            size = 5;
         }
 
         public ushort eepAdr
