@@ -138,7 +138,7 @@ namespace SolnoRel
             {
                 if (n > 0)
                 {
-                    for (uint i = 0; i < n + 1; i++)
+                    for (uint i = 0; i < n; i++)
                     {
                         fixed (byte* pDD = dd)
                         {
@@ -172,13 +172,13 @@ namespace SolnoRel
             ftHandle = 0;  // in case of error call
             uint fth = 0;
             if (FT_Open(device, &fth) != FT_OK) return false;
-            if (FT_ResetDevice(fth) != FT_OK) return false;
-            if (FT_SetBaudRate(fth, baud) != FT_OK) return false;
-            if (FT_SetDataCharacteristics(fth, FT_BITS_8, FT_STOP_BITS_1, FT_PARITY_NONE) != FT_OK) return false;
-            if (FT_SetFlowControl(fth, FT_FLOW_NONE, 0, 0) != FT_OK) return false;
+            if (FT_ResetDevice(fth) != FT_OK) { FT_Close(fth); return false; }
+            if (FT_SetBaudRate(fth, baud) != FT_OK) { FT_Close(fth); return false; }
+            if (FT_SetDataCharacteristics(fth, FT_BITS_8, FT_STOP_BITS_1, FT_PARITY_NONE) != FT_OK) { FT_Close(fth); return false; }
+            if (FT_SetFlowControl(fth, FT_FLOW_NONE, 0, 0) != FT_OK) { FT_Close(fth); return false; }
             // With 50 ms timeouts FT_Read returns within 50 ms, so getByte works as a poll.
-            if (FT_SetTimeouts(fth, 50, 50) != FT_OK) return false;  // 50ms read and write timeout
-            if (FT_ClrDtr(fth) != FT_OK) return false;  // Reset the unit
+            if (FT_SetTimeouts(fth, 50, 50) != FT_OK) { FT_Close(fth); return false; }  // 50ms read and write timeout
+            if (FT_ClrDtr(fth) != FT_OK) { FT_Close(fth); return false; }  // Reset the unit
             this.baud = baud;
             ftHandle = fth;
             return true;
@@ -197,9 +197,10 @@ namespace SolnoRel
 	        // DTR is cleared before closing, the same as at open.
 	        if (ftHandle != 0)
 	        {
-	            if (FT_ClrDtr(ftHandle) != FT_OK) return false;
+	            bool dtr = FT_ClrDtr(ftHandle) == FT_OK;
                 if (FT_Close(ftHandle) != FT_OK) return false;
 		        ftHandle = 0;
+		        return dtr;
 	        }
 	        return true;
         }
@@ -277,7 +278,8 @@ namespace SolnoRel
         public override bool flush()
         {
             if (ftHandle == 0) return false;
-            // Purges both driver directions.
+            // Purges both driver directions and the local buffers.
+            inBufferNext = inBufferLength = outBufferNext = 0;
             return FT_Purge(ftHandle, FT_PURGE_RX | FT_PURGE_TX) == FT_OK;
         }
 
@@ -291,12 +293,10 @@ namespace SolnoRel
             // DTR follows on, and the bit mask sent differs between on and off.
             if (ftHandle == 0) return false;
             
-            if (on) FT_SetDtr(ftHandle);
-            else FT_ClrDtr(ftHandle);
+            if ((on ? FT_SetDtr(ftHandle) : FT_ClrDtr(ftHandle)) != FT_OK) return false;
             
             // Set and reset pin 5
-            if (on) FT_SetBitMode(ftHandle, 0xff, 0x20); else FT_SetBitMode(ftHandle, 0xf0, 0x20);
-            return true;
+            return (on ? FT_SetBitMode(ftHandle, 0xff, 0x20) : FT_SetBitMode(ftHandle, 0xf0, 0x20)) == FT_OK;
             
         }
     }

@@ -179,5 +179,22 @@ namespace FridgeLog.Tests
             sd.Process();
             Assert.Equal(STORAGE_DEVICE.STATUS.SEEKING, sd.Status);
         }
+
+        [Fact]
+        public void FlushDropsWhatTheUnitSentBefore()
+        {
+            File.WriteAllBytes(Path.Combine(folder, "FLI.bin"), new byte[0]);
+            SolnoRel.deviceUSB usb = new SolnoRel.deviceUSB();
+            Assert.Equal(new[] { "FLI" }, usb.listDevices());
+            Assert.True(usb.open(0, 38400));
+            SolnoRel.communication comm = new SolnoRel.communication();
+            comm.setReaderPort(usb);
+            comm.putPacket(new SolnoRel.packetUNIT_INFO { connect = 0xff });
+            byte b = 0;
+            Assert.True(usb.getByte(ref b)); // the reply has begun; the rest of its block waits
+            Assert.True(usb.flush());
+            Assert.False(usb.getByte(ref b));
+            Assert.True(usb.close());
+        }
     }
 }
