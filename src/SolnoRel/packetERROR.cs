@@ -9,7 +9,7 @@ namespace SolnoRel
         }
 
         // Error Code
-        private byte error
+        public byte error
         {
             // Throws errorBADTYPE if the packet no longer has the error type, and errorFORMAT if
             // it carries no content byte to hold the code.

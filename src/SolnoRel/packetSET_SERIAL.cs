@@ -28,14 +28,14 @@ namespace SolnoRel
         }
 
         // Request seriall number
-        private byte[] serial
+        public byte[] serial
         {
             // Zero padded or cut to 8 bytes.
             set { checkSet(); contentWriteBytes(value, 8, OFS_SERIAL); }
             get { checkGet(); return contentReadBytes(8, OFS_SERIAL); }
         }
 
-        private byte[] notSerial
+        public byte[] notSerial
         {
             set { checkSet(); contentWriteBytes(value, 8, OFS_NOTSERIAL); }
             get { checkGet(); return contentReadBytes(8, OFS_NOTSERIAL); }
