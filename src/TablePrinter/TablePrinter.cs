@@ -59,6 +59,7 @@ namespace TablePrinter
             }
 
             F.Dispose();
+            SF.Dispose();
         }
 
         /// <summary>
@@ -91,6 +92,7 @@ namespace TablePrinter
             }
 
             F.Dispose();
+            SF.Dispose();
         }
 
         /// <summary>
