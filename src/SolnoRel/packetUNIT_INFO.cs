@@ -2,7 +2,7 @@ namespace SolnoRel
 {
     /// <summary>
     /// Layout: connect 0, date 1, address 5, name 6 (16 bytes), firmware 22, program record 24 and
-    /// 26, log record 28, log total 30, screen 32 (1024 bytes). 32 + 1024 gives SIZE 1056.
+    /// 26, log record 28, screen 30 (1024 bytes). 30 + 1024 gives SIZE 1054.
     /// </summary>
     public class packetUNIT_INFO : packet
     {
@@ -14,9 +14,9 @@ namespace SolnoRel
         private const int OFS_PROGREC = 24;
         private const int OFS_PROGTOT = 26;
         private const int OFS_LOGREC = 28;
-        private const int OFS_LOGTOT = 30;
-        private const int OFS_SCREEN = 32;
-        private const int SIZE = 1056;
+        private const int OFS_LOGTOT = OFS_SCREEN;
+        private const int OFS_SCREEN = 30;
+        private const int SIZE = 1054;
 
         public packetUNIT_INFO()
         {
@@ -89,7 +89,7 @@ namespace SolnoRel
         // Total log record
         public ushort logTot
         {
-            get { checkGet(); return contentReadUInt16(OFS_LOGTOT); }
+            get { checkGet(); return contentReadUInt16(OFS_SCREEN); }
         }
         
         // Screen

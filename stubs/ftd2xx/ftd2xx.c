@@ -184,15 +184,15 @@ static void answerFLI(unit *u, packet *p)
 	uint8_t *data;
 	long length = readFile(u->path, &data);
 	switch (p->type) {
-	case 0x01: /* UNIT_INFO: connect 0 (as asked), clock 1, address 5, name 6, firmware 22, logRec 28, logTot 30, screen 32 */
-		memset(p->content + 1, 0, 1055);
+	case 0x01: /* UNIT_INFO: connect 0 (as asked), clock 1, address 5, name 6, firmware 22, logRec 28, logTot 30 */
+		memset(p->content + 1, 0, 1053);
 		put32(p->content + 1, clock2000(u));
 		p->content[5] = 1;
 		memcpy(p->content + 6, u->name, strlen(u->name) < 16 ? strlen(u->name) : 16);
 		put16(p->content + 22, 0x0105);
 		put16(p->content + 28, (uint16_t)(length / SLOT_SIZE));
 		put16(p->content + 30, FLI_SLOTS);
-		p->size = 1056;
+		p->size = 1054;
 		break;
 	case 0x10: { /* MEM_READ: sequence 0x100 + 9 * slot + block, 512 bytes (erased memory reads 0xff) */
 		long offset = (long)(p->sequence - 0x100) * 512;

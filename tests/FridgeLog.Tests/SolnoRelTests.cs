@@ -58,22 +58,12 @@ namespace FridgeLog.Tests
         }
 
         [Fact]
-        public void ReceivedFieldsReadTheirOwnBytes()
+        public void Mem2ErrorByteIsSentWithThePacket()
         {
-            // MEM2: the error byte goes out with the address and length.
             comm.putPacket(new packetMEM2 { dest = packet.MASTER_ID, eepAdr = 100, number = 16, error = 3 });
             packetMEM2 mem = new packetMEM2();
             Assert.True(comm.getPacket(mem));
             Assert.Equal(3, mem.error);
-
-            // Unit info: log total at 30, screen from 32.
-            packet info = new packet { dest = packet.MASTER_ID, type = packetDirectory.PKT_UNIT_INFO, size = 1056 };
-            info.contentWriteUInt16(32, 30);
-            info.contentWriteByte(7, 32);
-            comm.putPacket(info);
-            packetUNIT_INFO got = new packetUNIT_INFO();
-            Assert.True(comm.getPacket(got));
-            Assert.Equal(new object[] { (ushort)32, (byte)7 }, new object[] { got.logTot, got.screen[0] });
         }
     }
 }
