@@ -17,7 +17,8 @@ namespace FridgeLog
             // Should never be...
             if (L.ACQ.Count == 0)
                 return 0;
-            // Nothing in this method changes this counter, so the method always returns 0.
+            // Nothing in this method changes this counter, so the method returns 0, or -1 when
+            // the points could not be stored.
             int Repeated = 0;
 
             // cast to search by name.
@@ -105,9 +106,9 @@ namespace FridgeLog
             }
             catch (Exception e)
             {
-                // A storage failure is only written to the console. The caller gets the same
-                // return value and goes on to erase the logger.
-                Console.WriteLine(e.Message);
+                // A storage failure is shown, and the caller keeps the logger's logs.
+                MessageBox.Show(e.Message, locRM.GetString("strError"));
+                return -1;
             }
             return Repeated;
         }
@@ -120,12 +121,13 @@ namespace FridgeLog
             this.Cursor = Cursors.WaitCursor;
 
             List<LOG> AlarmLogs = new List<LOG>();
+            int Stored = 0;
 
             foreach (LOG L in SD.Logs)
             {
                 // A logger that matches no fridge asks the user to assign one. If the dialog is
-                // cancelled, or it still matches nothing afterwards, that log is skipped but still
-                // erased further down.
+                // cancelled, or it still matches nothing afterwards, that log is skipped and the
+                // logger is not erased further down.
                 Data.Fridge F = DataSource.FindFridge(L.TempStick);
                 if (F == null)
                 {
@@ -158,7 +160,8 @@ namespace FridgeLog
                     AlarmLogs.Add(L);
                 // Transfer logs.
                 // Transfer FLI
-                FLIAddLog(B, F, L, true);
+                if (FLIAddLog(B, F, L, true) == 0)
+                    Stored++;
             }
 
             // remember to close previus form
@@ -168,9 +171,10 @@ namespace FridgeLog
                 LAF = null;
             }
 
-            // The logger is erased after the loop, whatever happened to each log: skipped, failed
-            // to store, or stored.
-            SD.EraseAllLogs();
+            // The logger is erased after the loop only when every log was stored; a log skipped or
+            // failed to store keeps them all on the logger.
+            if (Stored == SD.Logs.Count)
+                SD.EraseAllLogs();
 
             // Refresh
             SDLogRefresh();
@@ -202,6 +206,7 @@ namespace FridgeLog
             tSD.Enabled = false;
 
             List<LOG> AlarmLogs = new List<LOG>();
+            int Stored = 0;
             foreach (LOG L in SD.Logs)
             {
                 Data.Fridge F = DataSource.FindFridge(L.TempStick);
@@ -235,7 +240,8 @@ namespace FridgeLog
                     AlarmLogs.Add(L);
                 // Transfer logs.
                 // Transfer FLI
-                FLIAddLog(B, F, L, cbProfileAddEnabled.Checked);
+                if (FLIAddLog(B, F, L, cbProfileAddEnabled.Checked) == 0)
+                    Stored++;
             }
 
             // remember to close previus form
@@ -245,7 +251,8 @@ namespace FridgeLog
                 LAF = null;
             }
 
-            SD.EraseAllLogs();
+            if (Stored == SD.Logs.Count)
+                SD.EraseAllLogs();
 
 			// Refresh
 			SDLogRefresh();

@@ -117,6 +117,37 @@ namespace FridgeLog.Tests
             laf.Close();
         }
 
+        // A log skipped (no fridge assigned) or not stored (its month file cannot be written)
+        // leaves the unit's logs in place.
+        [Fact]
+        public void RegistrationAndDownloadKeepTheUnitsLogsWhenALogIsSkippedOrNotStored()
+        {
+            Connect(Slot(0x23));
+            FileInfo bin = new FileInfo(Path.Combine(folder, "FLI.bin"));
+            long size = bin.Length;
+            Get<CheckBox>(main, "cbProfileAddEnabled").Checked = false;
+            Get<CheckBox>(main, "cbShowListAlarmFridge").Checked = false;
+            Answer(() => Click(main, "bFLIAddProfile_Click"), d2f => d2f.DialogResult = DialogResult.Cancel);
+            bin.Refresh();
+            Assert.Equal(size, bin.Length);
+            Answer(() => Click(main, "bFLIDownload_Click"), d2f => d2f.DialogResult = DialogResult.Cancel);
+            Get<Timer>(main, "tSD").Enabled = false;
+            bin.Refresh();
+            Assert.Equal(size, bin.Length);
+
+            Data ds = Get<Data>(main, "DataSource");
+            Data.Branch store = ds.FindBranch("Store");
+            Data.Fridge cold = store.FindFridge("Cold");
+            cold.TempStick = new Data.Datalogger { Name = "23FFFFFFFFFFFF" };
+            string dat = Path.Combine(ds.GetFridgePath(store, cold), "2026_03.DAT");
+            Directory.CreateDirectory(dat);
+            Answer(() => Click(main, "bFLIDownload_Click"), error => error.DialogResult = DialogResult.OK);
+            Get<Timer>(main, "tSD").Enabled = false;
+            Directory.Delete(dat);
+            bin.Refresh();
+            Assert.Equal(size, bin.Length);
+        }
+
         [Fact]
         public void AddProfileWithoutAutoRegistrationKeepsAChangedProfileBesideTheOld()
         {
