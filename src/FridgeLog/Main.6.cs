@@ -71,7 +71,7 @@ namespace FridgeLog
                                     string label = fridge_elements[5].Replace("\"", "");
                                     string unit = fridge_elements[4].Replace("\"", "");
                                     string ser = fridge_elements[1].Replace("\"", "");
-                                    string data = fridge_elements[2];
+                                    string data = fridge_elements[2].Replace("\"", "");
 
                                     // The expiry column is read by fixed position as dd?MM?yyyy
                                     // with any one-character separator, e.g. "31/12/2025" gives
@@ -161,6 +161,7 @@ namespace FridgeLog
             {
                 Console.WriteLine("The file could not be read:");
                 Console.WriteLine(ex.Message);
+                MessageBox.Show(ex.Message, locRM.GetString("strError"));
             }
         }
         #endregion
@@ -372,13 +373,13 @@ namespace FridgeLog
             if (e.Result == DialogResult.OK)
             {
                 // Options are written only when the number of devices changed; data is saved on
-                // OK, and a failed save is swallowed.
+                // OK, and a failed save is shown.
                 if (optionsData.SyrinxIP.Count != SyrinxCount)
                     optionsData.Save(commonApplicationData.ToString());
                 try
                 {
                     DataSource.Save();
-                } catch (Exception ) { }
+                } catch (Exception ex) { MessageBox.Show(ex.Message, locRM.GetString("strError")); }
             }
         }
 
@@ -433,12 +434,14 @@ namespace FridgeLog
             dlgFileOpen.RestoreDirectory = true;
 
             if (dlgFileOpen.ShowDialog() == DialogResult.OK)
+            {
+                System.Drawing.Image newImage = null;
                 try
                 {
                     // The image is loaded before anything is deleted, so an unreadable file leaves
-                    // the old icon in place. Any error after that is swallowed and the button
-                    // keeps its old image.
-                    System.Drawing.Image newImage = System.Drawing.Image.FromFile(dlgFileOpen.FileName);
+                    // the old icon in place. Any error after that is shown, the loaded image is
+                    // released and the button keeps its old image.
+                    newImage = System.Drawing.Image.FromFile(dlgFileOpen.FileName);
                     
                     string dirPath = Path.Combine(optionsData.DataSource, "VisualData");
                     // Existing files for this status with any extension are deleted first, so only
@@ -453,7 +456,12 @@ namespace FridgeLog
 
                     ((Button)sender).BackgroundImage = newImage;
                 }
-                catch (Exception) {}
+                catch (Exception ex)
+                {
+                    if (newImage != null) newImage.Dispose();
+                    MessageBox.Show(ex.Message, locRM.GetString("strError"));
+                }
+            }
 
         }
         #endregion

@@ -42,7 +42,8 @@ namespace FridgeLog.Tests
                 "1,\"0A1B2C3D4E5F61\",31/12/2027,\"Chill\",\"Dairy\",\"Milk\"",
                 "2,\"0A1B2C3D4E5F62\",31/12/2027,\"Other\",\"Dairy\",\"Eggs\"", // unknown profile
                 "3,\"0A1B2\",31/12/2027,\"Chill\",\"Dairy\",\"Short\"", // serial too short
-                "4,\"0A1B2C3D4E5F64\",31/12/2027,\"Chill\",\"Dairy\",\"Cold\"" }); // already there
+                "4,\"0A1B2C3D4E5F64\",31/12/2027,\"Chill\",\"Dairy\",\"Cold\"", // already there
+                "5,\"0A1B2C3D4E5F65\",\"31/12/2027\",\"Chill\",\"Dairy\",\"Cream\"" }); // quoted date
             SelectStore();
             Answer(() => Click(main, "bAutoAdd_Click"), open =>
             {
@@ -53,7 +54,7 @@ namespace FridgeLog.Tests
             Data d = new Data(fx.Root, null);
             d.Load();
             Data.Branch b = d.FindBranch("Store");
-            Assert.Equal(new[] { "Cold", "Idle", "Milk" }, b.Fridges.Select(f => f.Name).OrderBy(n => n));
+            Assert.Equal(new[] { "Cold", "Cream", "Idle", "Milk" }, b.Fridges.Select(f => f.Name).OrderBy(n => n));
             Data.Fridge milk = b.FindFridge("Milk");
             Assert.Equal("Dairy", milk.Unit);
             Assert.Equal("Chill", milk.Profiles.Single().Name);

@@ -207,6 +207,12 @@ namespace FridgeLog.Tests
 
             Call(main, "ucSyrinxConfigurator1_FTPCredentialEvent", null, new Syrinx.ucSyrinxConfigurator.FTPCredentialArgs { Login = "op", Password = "secret" });
             Assert.Equal("op", MainJobTests.SavedOptions(main).SyrinxFTPLogin);
+
+            string file = Get<Data>(main, "DataSource").Root + "dataloggers.xml";
+            Directory.CreateDirectory(file); // the data cannot be saved: the OK result says so
+            Answer(() => Call(main, "ucSyrinxConfigurator1_ResultEvent", null, new Syrinx.ucSyrinxConfigurator.ResultArgs { Result = DialogResult.OK }),
+                error => error.DialogResult = DialogResult.OK);
+            Directory.Delete(file);
         }
     }
 }
