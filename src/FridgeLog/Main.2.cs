@@ -141,8 +141,9 @@ namespace FridgeLog
 						string path = Path.Combine( optionsData.DataSource, "VisualData");
 						string[] tmp = Directory.GetFiles(path, "Status" + prefix + ".*");
 						if (0 < tmp.Length) {
-							using (FileStream fs = new FileStream(tmp[0], FileMode.Open, FileAccess.Read)) {
-								btn.BackgroundImage = Image.FromStream(fs);
+							using (FileStream fs = new FileStream(tmp[0], FileMode.Open, FileAccess.Read))
+							using (Image img = Image.FromStream(fs)) {
+								btn.BackgroundImage = new Bitmap(img);
 							}
 						}
 					}
@@ -197,38 +198,38 @@ namespace FridgeLog
             UInt16 validator;
             if (!UInt16.TryParse(tbSAlarmDays.Text, out validator))
             {
-                this.epError.SetError(tbSAlarmDays, "");
+                this.epError.SetError(tbSAlarmDays, locRM.GetString("strNotValid"));
                 return false;
             }
 
             if (!UInt16.TryParse(tbSNoDataHours.Text, out validator))
             {
-                this.epError.SetError(tbSNoDataHours, "");
+                this.epError.SetError(tbSNoDataHours, locRM.GetString("strNotValid"));
                 return false;
             }
 
             if (!UInt16.TryParse(tbBPD.Text, out validator))
             {
-                this.epError.SetError(tbBPD, "");
+                this.epError.SetError(tbBPD, locRM.GetString("strNotValid"));
                 return false;
             }
 
             if (!UInt16.TryParse(tbAView.Text, out validator))
             {
-                this.epError.SetError(tbAView, "");
+                this.epError.SetError(tbAView, locRM.GetString("strNotValid"));
                 return false;
             }
 
             Double validate2;
             if (!Double.TryParse(tbBatteryEmpty.Text, out validate2))
             {
-                this.epError.SetError(tbBatteryEmpty, "");
+                this.epError.SetError(tbBatteryEmpty, locRM.GetString("strNotValid"));
                 return false;
             }
 
             if (!Double.TryParse(tbBatteryFull.Text, out validate2))
             {
-                this.epError.SetError(tbBatteryFull, "");
+                this.epError.SetError(tbBatteryFull, locRM.GetString("strNotValid"));
                 return false;
             }
 

@@ -722,6 +722,7 @@ namespace FridgeLog
 			// The footer is centered horizontally and its baseline sits on the bottom of the
 			// printable area.
 			Draw.DrawString(Line, f, System.Drawing.Brushes.Black, PrintBounds.Left + (PrintBounds.Width - LineSize.Width)/2, PrintBounds.Bottom - LineSize.Height);
+			f.Dispose();
 		}
 
 		/// <summary>
@@ -793,14 +794,15 @@ namespace FridgeLog
 				h += LabelSize.Height;
 				
 				// When less than two rows of space remain, the next column starts just below the
-				// header. After the third column the loop stops without advancing p, so the point
-				// that did not fit opens the next page.
+				// header. After the third column the loop stops past the point just drawn, so the
+				// next point opens the next page.
 				if (h > PrintBounds.Height - LabelSize.Height*2)
 				{
 					w += colwidth;
 					h = RowHeigh;
 					if (w + colwidth > PrintBounds.Width)
 					{
+						p++;
 						break;
 					}
 				}
@@ -808,6 +810,7 @@ namespace FridgeLog
 			}
 			
 
+			f.Dispose();
 			return p;
 		}
 	}

@@ -538,7 +538,7 @@ namespace FridgeLog
         this.Cursor = Cursors.WaitCursor;
         UpdateAlarms();
       }
-      catch (Exception) { }
+      catch (Exception ex) { MessageBox.Show(ex.Message, locRM.GetString("strError")); }
       finally {
         this.Cursor = Cursors.Default;
       }
