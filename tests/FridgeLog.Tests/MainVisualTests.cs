@@ -1,8 +1,10 @@
 using System;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using FridgeLog.Visualizer;
 using Xunit;
@@ -61,6 +63,44 @@ namespace FridgeLog.Tests
             form.EnableClose = false;
             form.Hide(); // saves the view's window size: read before
             Assert.Equal("Store", saved?.Sensors.Single().Branch);
+        }
+
+        // The plan's menu: no Add without a picture; a right click beside a marker of a zoomed
+        // picture, where the image pixel lies on the marker, offers no Remove.
+        [Fact]
+        public void PlanMenuFollowsThePictureAndTheMarkers()
+        {
+            VisualView view = new VisualView { Title = "Menu", Image = Path.Combine(fx.Dir, "none.png") };
+            view.Sensors.Add(new VisualSensor { X = 0.1, Y = 0.1 });
+            ucVisualView uv = Open(view).ucVisualView;
+            Call(uv, "cmsMain_Opening", null, new CancelEventArgs());
+            Assert.False(Get<ToolStripMenuItem>(uv, "addSensorToolStripMenuItem").Enabled);
+            using (Bitmap b = new Bitmap(uv.Width / 4, uv.Height / 4))
+                b.Save(view.Image = Path.Combine(fx.Dir, "quarter.png"));
+            Open(view);
+            Rectangle r = Get<List<Button>>(uv, "buttonSensors")[0].Bounds;
+            Call(uv, "pbMain_MouseDown", null, new MouseEventArgs(MouseButtons.Right, 1, r.X * 4 + 48, r.Y * 4 + 48, 0));
+            Call(uv, "cmsMain_Opening", null, new CancelEventArgs());
+            Assert.False(Get<ToolStripMenuItem>(uv, "removeSensorToolStripMenuItem").Enabled);
+            uv.ParentForm.Hide();
+        }
+
+        // A view closed as on exit stops its live updates; a view opened later has its own.
+        [Fact]
+        public void ClosedViewStopsItsUpdatesAndALaterViewGetsValues()
+        {
+            VisualView view = new VisualView { Title = "Closed" };
+            view.Sensors.Add(new VisualSensor { Mode = VisualSensor.MODE.TEMPERATURE, Branch = "Store", Fridge = "Cold" });
+            VisualViewForm form = Open(view);
+            LiveUpdater live = (LiveUpdater)typeof(ucVisualView).GetField("liveUpdater", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+            form.EnableClose = true;
+            form.Close();
+            Assert.True(form.IsDisposed);
+            Assert.False(live.Enabled);
+            typeof(Main).GetField("visualViewForm", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(main, null);
+            form = Open(view);
+            Assert.Equal(fx.Values.Last().ToString("#0.0") + "°C", Get<List<Button>>(form.ucVisualView, "buttonSensors")[0].Text);
+            form.Hide();
         }
     }
 }

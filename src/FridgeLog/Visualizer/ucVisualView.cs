@@ -91,13 +91,18 @@ namespace FridgeLog.Visualizer
         /// </summary>
         private static LiveUpdater liveUpdater;
         /// <summary>
+        /// The updater this view made; disposing the view stops the shared one only while it is
+        /// still this one, so a view created later keeps its updates.
+        /// </summary>
+        private LiveUpdater ownUpdater;
+        /// <summary>
         /// Caches loaded plan pictures by file path so calling set again with the same file reuses
         /// the loaded Image.
         /// </summary>
         private Dictionary<string, Image> images;
         /// <summary>
-        /// Holds image pixel coordinates after a right click on the picture, or button-relative
-        /// coordinates after a right click on a marker; Find and the add handler read it.
+        /// Holds picture coordinates after a right click on the picture or on a marker; Find
+        /// compares it with marker bounds and the add handler turns it into image pixels.
         /// </summary>
         private Point LastRightMouseDown;
 
@@ -130,7 +135,7 @@ namespace FridgeLog.Visualizer
                 liveUpdater.Dispose();
                 liveUpdater = null;
             }
-            liveUpdater = new LiveUpdater();
+            liveUpdater = ownUpdater = new LiveUpdater();
             liveUpdater.ValueUpdated += liveUpdater_ValueUpdated;
         }
 
@@ -196,7 +201,7 @@ namespace FridgeLog.Visualizer
                 visualSensor.CurrentUnit = VisualSensor.MODE.TEMPERATURE;
                 buttonSensors.Add(CreateVisualSensorButton(visualSensor));
                 // Placeholders show only status pins, so they never subscribe to live values.
-                if (visualSensor.Mode != VisualSensor.MODE.PLACEHOLDER)
+                if (visualSensor.Mode != VisualSensor.MODE.PLACEHOLDER && liveUpdater != null)
                 {
                     liveUpdater.Add(BuildPath(visualSensor));
                 }
@@ -524,12 +529,11 @@ namespace FridgeLog.Visualizer
         {
             if (e.Button == MouseButtons.Right)
             {
-                // Stored in image pixels, so adding a sensor can divide by the image size.
+                // Stored in picture coordinates like a marker's, so Find can compare it with
+                // marker bounds; adding a sensor turns it into image pixels.
                 LastRightMouseDown = new Point();
                 LastRightMouseDown.X = e.X;
                 LastRightMouseDown.Y = e.Y;
-                LastRightMouseDown = TranslateZoomMousePosition(LastRightMouseDown
-                    );
             }
         }
 
@@ -687,8 +691,9 @@ namespace FridgeLog.Visualizer
                 return;
 
             VisualSensor VS = new VisualSensor();
-            VS.X = (double)LastRightMouseDown.X / (double)pbMain.Image.Width;
-            VS.Y = (double)LastRightMouseDown.Y / (double)pbMain.Image.Height;
+            Point P = TranslateZoomMousePosition(LastRightMouseDown);
+            VS.X = (double)P.X / (double)pbMain.Image.Width;
+            VS.Y = (double)P.Y / (double)pbMain.Image.Height;
             VS.Branch = ((Data.Branch)F.lbBranches.SelectedItem).Name;
             VS.BranchLabel = ((Data.Branch)F.lbBranches.SelectedItem).Label;
             VS.Fridge = ((Data.Fridge)F.lbFridges.SelectedItem).Name;
@@ -738,10 +743,12 @@ namespace FridgeLog.Visualizer
         }
 
         /// <summary>
-        /// Remove and Properties are enabled only when the menu opens over a marker.
+        /// Remove and Properties are enabled only when the menu opens over a marker, Add only when
+        /// a plan picture is shown to place the sensor on.
         /// </summary>
         private void cmsMain_Opening(object sender, System.ComponentModel.CancelEventArgs e)
         {
+            addSensorToolStripMenuItem.Enabled = (pbMain.Image != null);
             propertySensorToolStripMenuItem.Tag = Find();
             removeSensorToolStripMenuItem.Enabled = propertySensorToolStripMenuItem.Enabled = (propertySensorToolStripMenuItem.Tag != null);
         }
@@ -822,16 +829,12 @@ namespace FridgeLog.Visualizer
             }
         }
         /// <summary>
-        /// Stops live updates for the shared updater. This also affects any other instance, because
-        /// the field is static.
+        /// Disposes the control as Dispose does, which also stops the shared updater while it is
+        /// this view's own.
         /// </summary>
         void IDisposable.Dispose()
         {
-            if (liveUpdater != null)
-            {
-                liveUpdater.Dispose();
-                liveUpdater = null;
-            }
+            Dispose();
         }
 
         /// <summary>
@@ -850,6 +853,11 @@ namespace FridgeLog.Visualizer
 
         protected override void Dispose(bool disposing)
         {
+            if (disposing && liveUpdater != null && liveUpdater == ownUpdater)
+            {
+                liveUpdater.Dispose();
+                liveUpdater = null;
+            }
             if (disposing && components != null)
             {
                 components.Dispose();
