@@ -47,7 +47,7 @@ namespace FridgeLog.Visualizer
         /// <summary>
         /// Keyed by folder path; the value is null until that folder's file is first seen.
         /// </summary>
-        private Dictionary<string, FileDatePoint> data;
+        private System.Collections.Concurrent.ConcurrentDictionary<string, FileDatePoint> data;
         private Timer timer;
         private bool enabled;
         /// <summary>
@@ -74,7 +74,7 @@ namespace FridgeLog.Visualizer
             DelayMinutes = 240;
             enabled = false;
             serving = false;
-            data = new Dictionary<string, FileDatePoint>();
+            data = new System.Collections.Concurrent.ConcurrentDictionary<string, FileDatePoint>();
             timer = new Timer(60000);
             timer.Elapsed += new ElapsedEventHandler(timer_Elapsed);
             timer.AutoReset = true;
@@ -170,8 +170,8 @@ namespace FridgeLog.Visualizer
             try
                 {
                 serving = true;
-                // Copied because CheckFile assigns data[k], which would break enumeration of the
-                // live key collection.
+                // Copied, so the keys are walked as they are now while CheckFile assigns data[k]
+                // and Add, on the UI thread, may add more.
                 string[] keys = data.Keys.ToArray();
                 foreach (string k in keys)
                     {  

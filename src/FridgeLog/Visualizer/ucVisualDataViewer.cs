@@ -142,7 +142,11 @@ namespace FridgeLog.Visualizer
                 this.flpMain.Controls.Add(new ucVisualViewThumbnail(vv, ucVisualDataViewer_ViewRequest));
                 NeedSave = true;
                 }
-            catch (Exception) { }
+            catch (Exception)
+                {
+                // The copy of a file that is no picture is not left in the data folder.
+                try { System.IO.File.Delete(OFD.FileName); } catch (Exception) { }
+                }
             }
 
         /// <summary>
@@ -188,13 +192,15 @@ namespace FridgeLog.Visualizer
                     break;
                     }
             if (foc == null || !(foc.Tag is VisualView)) return;
-            RenameView RV = new RenameView();
-            RV.tbName.Text = ((VisualView)foc.Tag).Title;
-            if (RV.ShowDialog() != DialogResult.OK) return;
-            if (RV.tbName.Text == ((VisualView)foc.Tag).Title) return;
-            ((VisualView)foc.Tag).Title = RV.tbName.Text;
-            foc.setTitle(RV.tbName.Text);
-            NeedSave = true;
+            using (RenameView RV = new RenameView())
+                {
+                RV.tbName.Text = ((VisualView)foc.Tag).Title;
+                if (RV.ShowDialog() != DialogResult.OK) return;
+                if (RV.tbName.Text == ((VisualView)foc.Tag).Title) return;
+                ((VisualView)foc.Tag).Title = RV.tbName.Text;
+                foc.setTitle(RV.tbName.Text);
+                NeedSave = true;
+                }
             }
         }
     }

@@ -192,6 +192,8 @@ namespace FridgeLog.Visualizer
                 }
             }
 
+            foreach (Button B in buttonSensors)
+                B.Dispose();
             buttonSensors.Clear();
 
             foreach (VisualSensor visualSensor in visualView.Sensors)
@@ -282,13 +284,19 @@ namespace FridgeLog.Visualizer
         }
 
         /// <summary>
-        /// Can run off the UI thread. A value is applied to every button whose path matches, so two
-        /// markers for the same fridge both update.
+        /// Raised off the UI thread too; it then runs on the UI thread, where the button list is
+        /// changed. A value is applied to every button whose path matches, so two markers for the
+        /// same fridge both update.
         /// </summary>
         void liveUpdater_ValueUpdated(object sender, LiveUpdater.ValueUpdatedEventArgs e)
         {
             try
             {
+                if (InvokeRequired)
+                {
+                    Invoke((MethodInvoker)delegate { liveUpdater_ValueUpdated(sender, e); });
+                    return;
+                }
                 foreach (Button B in buttonSensors)
                 {
                     VisualSensor V = (VisualSensor)B.Tag;
@@ -778,12 +786,13 @@ namespace FridgeLog.Visualizer
             int Y = Top + B.Top;
             if (Y + PE.Height > Screen.PrimaryScreen.WorkingArea.Height)
             {
-                Y = Screen.PrimaryScreen.WorkingArea.Height - (Top + PE.Height);
+                Y = Screen.PrimaryScreen.WorkingArea.Height - PE.Height;
             }
             PE.Location = new Point(X, Y);
 
             // Changes are read back however the dialog closes, because ButtonProperties already
-            // applied them to the button.
+            // applied them to the button. The font counts as changed only when it was edited.
+            Font font = BP.Font;
             PE.ShowDialog();
 
             if (BP.Mode != V.Mode)
@@ -809,7 +818,7 @@ namespace FridgeLog.Visualizer
                 NeedSave = true;
             }
 
-            if (!BP.Font.FontFamily.Name.Equals(V.FontFamily))
+            if (!BP.Font.Equals(font) && !BP.Font.FontFamily.Name.Equals(V.FontFamily))
             {
                 V.FontFamily = BP.Font.FontFamily.Name;
                 NeedSave = true;
@@ -817,12 +826,12 @@ namespace FridgeLog.Visualizer
 
             // Font size is compared as a float, so any difference, however small, counts as a
             // change.
-            if (BP.Font.Size != V.FontSize)
+            if (!BP.Font.Equals(font) && BP.Font.Size != V.FontSize)
             {
                 V.FontSize = BP.Font.Size;
                 NeedSave = true;
             }
-            if (BP.Font.Style.ToString() != V.FontStyle)
+            if (!BP.Font.Equals(font) && BP.Font.Style.ToString() != V.FontStyle)
             {
                 V.FontStyle = BP.Font.Style.ToString();
                 NeedSave = true;
@@ -862,6 +871,9 @@ namespace FridgeLog.Visualizer
             {
                 components.Dispose();
             }
+            if (disposing && images != null)
+                foreach (Image I in images.Values)
+                    I.Dispose();
             base.Dispose(disposing);
         }
 
