@@ -82,6 +82,8 @@ namespace FridgeLog.Tests
             Call(uv, "pbMain_MouseDown", null, new MouseEventArgs(MouseButtons.Right, 1, r.X * 4 + 48, r.Y * 4 + 48, 0));
             Call(uv, "cmsMain_Opening", null, new CancelEventArgs());
             Assert.False(Get<ToolStripMenuItem>(uv, "removeSensorToolStripMenuItem").Enabled);
+            Answer(() => Click(uv, "addSensorToolStripMenuItem_Click"), dlg => ((Button)dlg.Controls.Find("bOk", true)[0]).PerformClick());
+            Assert.Single(view.Sensors); // OK with no fridge chosen adds nothing
             uv.ParentForm.Hide();
         }
 

@@ -689,13 +689,13 @@ namespace FridgeLog.Visualizer
         }
 
         /// <summary>
-        /// Adds a sensor at the last right-click point. X and Y are stored as fractions of the
-        /// image size, e.g. pixel 200 of 800 gives 0.25.
+        /// Adds a sensor for the chosen fridge, if any, at the last right-click point. X and Y are
+        /// stored as fractions of the image size, e.g. pixel 200 of 800 gives 0.25.
         /// </summary>
         private void addSensorToolStripMenuItem_Click(object sender, EventArgs e)
         {
             SelectVisualFridge F = new SelectVisualFridge(branches, visualData);
-            if (F.ShowDialog() != DialogResult.OK)
+            if (F.ShowDialog() != DialogResult.OK || F.lbFridges.SelectedItem == null)
                 return;
 
             VisualSensor VS = new VisualSensor();
