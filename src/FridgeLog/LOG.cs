@@ -171,7 +171,7 @@ namespace FridgeLog
                 // short reply leaves the rest of that 512-byte block unfilled.
                 for (read = 0; read < Math.Min((int)r.size, 512); read++)
                     buffer[x + read] = r.contentReadByte(read);
-                x += read;
+                x += 512;
             }
 
             try
