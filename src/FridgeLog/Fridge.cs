@@ -13,16 +13,16 @@ namespace FridgeLog {
 
 		private void Init() {
 			InitializeComponent();
-			// The constructor without data leaves F null, so F2C runs only when the data
-			// constructor supplied one.
+			// The constructor without data supplies a new fridge with no loggers or profiles to
+			// choose, returned in F after OK.
 			if (F != null)
 				ucFridgeData.F2C(D, F, AP);
 		}
 
 		public Fridge(ResourceManager locRM, string sensorLabel) {
-			D = null;
-			F = null;
-			AP = null;
+			D = new List<Data.Datalogger>();
+			F = new Data.Fridge();
+			AP = new BindingList<Data.Profile>();
 			Init();
 			ucFridgeData.locRM = locRM;
 			Text = sensorLabel;

@@ -50,6 +50,16 @@ namespace FridgeLog.Tests
         }
 
         [Fact]
+        public void FridgeDialogWithoutDataReturnsTheNewFridge()
+        {
+            Fridge dlg = new Fridge(locRM, "Fridge");
+            Field<TextBox>(Field<ucFridge>(dlg, "ucFridgeData"), "tbName").Text = "Freezer";
+            Call(dlg, "bOk_Click");
+            Assert.Equal(DialogResult.OK, dlg.DialogResult);
+            Assert.Equal("Freezer", dlg.F.Name);
+        }
+
+        [Fact]
         public void SelectDataRangeRefusesReversedRange()
         {
             SelectDataRange sdr = new SelectDataRange();
