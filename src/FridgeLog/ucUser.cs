@@ -203,6 +203,11 @@ namespace FridgeLog
             if (P.ShowDialog() != DialogResult.OK)
                 return;
 
+            // The user's permissions become the listed ones first, so entries removed from the
+            // list stay removed when it is redrawn below.
+            user.Permissions.Clear();
+            foreach (string s in lbPermissions.Items)
+                user.Permissions.Add(s.Replace(" | ", "|"));
             foreach (string s in P.Permissions)
             {
                 string[] v = s.Split('|');

@@ -71,12 +71,23 @@ namespace FridgeLog.Tests
                 ComboBox cb = (ComboBox)dlg.Controls.Find("cbLevel", true)[0];
                 levels = cb.Items.Count;
                 cb.SelectedIndex = levels - 1;
+                // Limited: every fridge removed from the list, then Cold added again.
+                ((CheckBox)dlg.Controls.Find("cLimited", true)[0]).Checked = true;
+                ListBox lb = (ListBox)dlg.Controls.Find("lbPermissions", true)[0];
+                for (int i = 0; i < lb.Items.Count; i++) lb.SetSelected(i, true);
+                ((Button)dlg.Controls.Find("bRemove", true)[0]).PerformClick();
+                ((Button)dlg.Controls.Find("bAdd", true)[0]).PerformClick();
                 Set(dlg, "tbName", "clerk");
                 Set(dlg, "tbPassword", "pwClerk");
                 Ok(dlg);
+            }, add =>
+            {
+                CheckedListBox clb = (CheckedListBox)add.Controls.Find("clbItems", true)[0];
+                clb.SetItemChecked(clb.Items.IndexOf("Store | Cold"), true);
+                Ok(add);
             });
             Assert.Equal(2, levels); // not valid, standard: nothing above the level below the caller's
-            Assert.NotNull(Saved().FindUser("clerk"));
+            Assert.Equal(new[] { "Store|Cold" }, Saved().FindUser("clerk").Permissions);
             Login("clerk", "pwClerk");
             Assert.Equal(Data.User.LEVEL.STANDARD, Get<Data.User>(main, "CurrentUser").Level);
         }
