@@ -11,11 +11,15 @@ namespace FridgeLog
         private Data.User user;
         private BindingList<Data.Branch> branches;
         private ResourceManager locRM;
+        private object[] levels;
 
         public ucUser()
         {
             InitializeComponent();
             user = null;
+            // The level items as designed; Init puts them back after a Set removed some.
+            levels = new object[cbLevel.Items.Count];
+            cbLevel.Items.CopyTo(levels, 0);
         }
 
         private void Init()
@@ -25,6 +29,8 @@ namespace FridgeLog
                 tbName.Text = string.Empty;
                 tbPassword.Text = string.Empty;
                 lbPermissions.Items.Clear();
+                cbLevel.Items.Clear();
+                cbLevel.Items.AddRange(levels);
                 cbLevel.SelectedIndex = -1;
             }
 
