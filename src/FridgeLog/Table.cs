@@ -95,11 +95,11 @@ namespace FridgeLog
 				if (A.F.TempStick!=null)
 					SW.WriteLine("C;Y" + row.ToString() + ";X2;K\"" + A.F.TempStick.ToString() + "\"");
 				row++;
-				SW.WriteLine("C;Y" + row.ToString() + ";X1;K\"" + groupLabel + "\"");
-				SW.WriteLine("C;Y" + row.ToString() + ";X2;K\"" + A.B.ToString() + "\"");
+				SW.WriteLine("C;Y" + row.ToString() + ";X1;K\"" + groupLabel.Replace(";", ";;") + "\"");
+				SW.WriteLine("C;Y" + row.ToString() + ";X2;K\"" + A.B.ToString().Replace(";", ";;") + "\"");
 				row++;
-				SW.WriteLine("C;Y" + row.ToString() + ";X1;K\"" + sensorLabel + "\"");
-				SW.WriteLine("C;Y" + row.ToString() + ";X2;K\"" + A.F.ToString() + "\"");
+				SW.WriteLine("C;Y" + row.ToString() + ";X1;K\"" + sensorLabel.Replace(";", ";;") + "\"");
+				SW.WriteLine("C;Y" + row.ToString() + ";X2;K\"" + A.F.ToString().Replace(";", ";;") + "\"");
 				row++;
 				SW.WriteLine("C;Y" + row.ToString() + ";X1;K\"" + locRM.GetString("strFromDate") + "\"");
 				SW.WriteLine("C;Y" + row.ToString() + ";X2;K\"" + A.Begin.ToString() + "\"");
@@ -136,7 +136,7 @@ namespace FridgeLog
 					row++;
 				}
 				SW.WriteLine("C;Y" + row.ToString() + ";X1;K\"" + locRM.GetString("strProfile") + "\"");
-				SW.WriteLine("C;Y" + row.ToString() + ";X2;K\"" + A.P.ToString() + "\"");
+				SW.WriteLine("C;Y" + row.ToString() + ";X2;K\"" + A.P.ToString().Replace(";", ";;") + "\"");
 				row++;
 				if (A.F.Temperature)
 				{
@@ -183,7 +183,7 @@ namespace FridgeLog
 					SW.WriteLine("C;Y" + row.ToString() + ";X1;K\"" + locRM.GetString("strDateTime") + "\"");
 					SW.WriteLine("C;Y" + row.ToString() + ";X2;K\"" + locRM.GetString("strDescription") + "\"");
 					SW.WriteLine("C;Y" + row.ToString() + ";X3;K\"" + locRM.GetString("strFix") + "\"");
-					SW.WriteLine("C;Y" + row.ToString() + ";X4;K\"" + locRM.GetString("") + "\"");
+					SW.WriteLine("C;Y" + row.ToString() + ";X4;K\"Note\"");
 					SW.WriteLine("C;Y" + row.ToString() + ";X5;K\"" + locRM.GetString("strClosed") + "\"");
 					row++;
 					foreach (Data.Error E in A.F.Errors)
@@ -192,9 +192,9 @@ namespace FridgeLog
 						if ((E.When >= A.Begin) && (E.When <= A.End))
 						{
 							SW.WriteLine("C;Y" + row.ToString() + ";X1;K\"" + E.When.ToString() + "\"");
-							SW.WriteLine("C;Y" + row.ToString() + ";X2;K\"" + E.Description + "\"");
-							SW.WriteLine("C;Y" + row.ToString() + ";X3;K\"" + E.Correction + "\"");
-							SW.WriteLine("C;Y" + row.ToString() + ";X4;K\"" + E.Note + "\"");
+							SW.WriteLine("C;Y" + row.ToString() + ";X2;K\"" + E.Description.Replace(";", ";;") + "\"");
+							SW.WriteLine("C;Y" + row.ToString() + ";X3;K\"" + E.Correction.Replace(";", ";;") + "\"");
+							SW.WriteLine("C;Y" + row.ToString() + ";X4;K\"" + E.Note.Replace(";", ";;") + "\"");
 							SW.WriteLine("C;Y" + row.ToString() + ";X5;K\"" + E.Closed.ToString() + "\"");
 							row++;
 						}

@@ -261,12 +261,16 @@ namespace FridgeLog.Tests
         [Fact]
         public void TableExportsTheReadingsAsSlk()
         {
-            ShowCold();
+            Data.Analysis a = ShowCold();
+            a.F.Errors.Add(new Data.Error(a.Points[1].When, "Door; open", "", "", DateTime.MinValue));
             Answer(() => Click(main, "bADTable_Click"),
                 table => { Get<SaveFileDialog>(table, "saveFileDialog").InitialDirectory = fx.Dir; Click(table, "bExport_Click"); },
                 save => save.AcceptButton.PerformClick(), // the proposed name
                 table => table.DialogResult = DialogResult.OK);
-            IEnumerable<string> values = File.ReadAllLines(Path.Combine(fx.Dir, "Store_Cold.SLK"))
+            a.F.Errors.RemoveAt(a.F.Errors.Count - 1);
+            string[] lines = File.ReadAllLines(Path.Combine(fx.Dir, "Store_Cold.SLK"));
+            Assert.Contains(lines, l => l.EndsWith(";X2;K\"Door;; open\"")); // SYLK's own ';' in a text
+            IEnumerable<string> values = lines
                 .Select(l => Regex.Match(l, @"^C;Y\d+;X2;K([-\d.]+)$")).Where(m => m.Success).Select(m => m.Groups[1].Value);
             Assert.Equal(fx.Values.Select(v => v.ToString("0.00", CultureInfo.InvariantCulture)), values);
         }
