@@ -122,11 +122,13 @@ namespace FridgeLog {
 		}
 
 		public static bool IsNetworkPath(string path) {
-			// A leading slash or backslash counts as a UNC path. Anything else is judged by the
-			// drive type of its root.
+			// A leading slash or backslash counts as a UNC path. An empty or relative path is local;
+			// anything else is judged by the drive type of its root.
 			if (path.StartsWith("/") || path.StartsWith("\\")) {
 				return true;
 			} else {
+				if (!Path.IsPathRooted(path))
+					return false;
 				string root = Path.GetPathRoot(path);
 				DriveInfo di = new DriveInfo(root);
 				return (di.DriveType == DriveType.Network);

@@ -169,6 +169,14 @@ namespace FridgeLog.Tests
         }
 
         [Fact]
+        public void OptionsSavedWithoutADataSourceLoadWithTheDefaultFolder()
+        {
+            string dir = Path.Combine(fx.Dir, "options");
+            new OptionsData().Save(dir);
+            Assert.Equal(Path.Combine(dir, "DataSource"), OptionsData.Load(dir).DataSource);
+        }
+
+        [Fact]
         public void ExitAsksThenBacksUpRunsTheQuitBatchAndRemembersTheUser()
         {
             Login("administrator", "pwADMINISTRATOR");
