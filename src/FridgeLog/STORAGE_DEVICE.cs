@@ -113,6 +113,7 @@ namespace FridgeLog
                 Link.close();
                 Link = null;
             }
+            Connected = false;
 
             Link = new SolnoRel.deviceUSB();
             string[] list = Link.listDevices();
@@ -548,6 +549,9 @@ namespace FridgeLog
 
             packetBANK_ERASE sent = new packetBANK_ERASE();
             packetBANK_ERASE resp = new packetBANK_ERASE();
+
+            if (Comm == null || Link == null)
+                return (false);
 
             if (ProgressBar != null)
             {

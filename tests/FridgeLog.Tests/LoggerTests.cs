@@ -178,6 +178,13 @@ namespace FridgeLog.Tests
             File.Delete(Path.Combine(folder, "FLI.bin"));
             sd.Process();
             Assert.Equal(STORAGE_DEVICE.STATUS.SEEKING, sd.Status);
+
+            // Unplugged after a download: the keep-alive drops it and an erase is refused.
+            File.WriteAllBytes(Path.Combine(folder, "FLI.bin"), Slot(Header(0x12), 4, 5, 6));
+            Download();
+            File.Delete(Path.Combine(folder, "FLI.bin"));
+            sd.Process();
+            Assert.False(sd.EraseAllLogs());
         }
 
         [Fact]
