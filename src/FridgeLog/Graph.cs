@@ -178,6 +178,7 @@ namespace FridgeLog {
 			} catch (Exception e1) {
 				Console.WriteLine(e1.Message);
 			}
+			E.Dispose();
 		}
 
 		private void bUnZoom_Click(object sender, EventArgs e) {
@@ -199,8 +200,9 @@ namespace FridgeLog {
 					if (e.HitTestResult.Series == cADGraph.Series["Open"]) {
 						string text = "";
 						int Index = 0;
+						// Counts the errors FillErrors plotted as open, in the same order.
 						foreach (Data.Error FE in A.F.Errors) {
-							if (FE.When >= A.Begin && FE.When < A.End) {
+							if (FE.When >= A.Begin && FE.When < A.End && FE.Closed == DateTime.MinValue) {
 								if (Index == e.HitTestResult.PointIndex)
 									text = FE.Description;
 								Index++;

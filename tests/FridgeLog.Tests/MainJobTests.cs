@@ -115,7 +115,10 @@ namespace FridgeLog.Tests
             main.cbADSBranch.SelectedItem = b;
             main.cbADSFridge.SelectedItem = b.FindFridge("Cold");
             main.FillDataView(true);
+            Data.Analysis a = Get<Data.Analysis>(main, "Analysis");
+            a.F.Errors.Add(new Data.Error(a.Points[0].When, "Fixed", "Door closed", "", DateTime.Now));
             bool zoomed = false, unzoomed = false;
+            string tip = null;
             Answer(() => Click(main, "bGraph_Click"), graph =>
             {
                 Chart c = ((Graph)graph).cADGraph;
@@ -129,11 +132,16 @@ namespace FridgeLog.Tests
                 Mouse(c, "OnMouseDown", x, y);
                 Mouse(c, "OnMouseUp", x, y);
                 Call(c, "OnDoubleClick", EventArgs.Empty);
+                // The open marker's tooltip: the closed error before it in the list is not counted.
+                ToolTipEventArgs t = new ToolTipEventArgs(x, y, "", new HitTestResult { ChartElementType = ChartElementType.DataPoint, Series = c.Series["Open"], PointIndex = 0 });
+                Call(graph, "cADGraph_GetToolTipText", c, t);
+                tip = t.Text;
                 graph.DialogResult = DialogResult.OK;
             }, error => { Set(error, "tbWhat", "Door open"); Ok(error); });
             Assert.True(zoomed);
             Assert.True(unzoomed);
-            Assert.Equal(new[] { "Door open" }, Saved().FindBranch("Store").FindFridge("Cold").Errors.Select(e => e.Description));
+            Assert.Equal("Door open", tip);
+            Assert.Equal(new[] { "Fixed", "Door open" }, Saved().FindBranch("Store").FindFridge("Cold").Errors.Select(e => e.Description));
         }
 
         [Fact]
