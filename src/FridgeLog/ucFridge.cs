@@ -201,6 +201,7 @@ namespace FridgeLog
                 else
                     bRemoveProfile.Enabled = true;
             }
+            PA.Dispose();
         }
 
         private void bRemoveProfile_Click(object sender, System.EventArgs e)
