@@ -177,6 +177,7 @@ namespace FridgeLog {
 				}
 			} catch (Exception e1) {
 				Console.WriteLine(e1.Message);
+				MessageBox.Show(e1.Message, locRM.GetString("strError"));
 			}
 			E.Dispose();
 		}

@@ -183,6 +183,7 @@ namespace FridgeLog {
 				// call throw. The catch then writes to the FridgeLog key.
 				RegistryKey RK = Registry.CurrentUser.OpenSubKey("Software").OpenSubKey("Zalnotec").OpenSubKey("FridgeLogZ");
 				if (RK != null) {
+					RK.Close();
 					RegistryKey RK1 = Registry.CurrentUser.CreateSubKey("Software").CreateSubKey("Zalnotec").CreateSubKey("FridgeLogZ");
 					RK1.SetValue("DataSource", DataSource, RegistryValueKind.String);
 					RK1.Close();
