@@ -818,7 +818,8 @@ namespace FridgeLog.Visualizer
                 NeedSave = true;
             }
 
-            if (!BP.Font.Equals(font) && !BP.Font.FontFamily.Name.Equals(V.FontFamily))
+            bool fontEdited = !BP.Font.Equals(font);
+            if (fontEdited && !BP.Font.FontFamily.Name.Equals(V.FontFamily))
             {
                 V.FontFamily = BP.Font.FontFamily.Name;
                 NeedSave = true;
@@ -826,12 +827,12 @@ namespace FridgeLog.Visualizer
 
             // Font size is compared as a float, so any difference, however small, counts as a
             // change.
-            if (!BP.Font.Equals(font) && BP.Font.Size != V.FontSize)
+            if (fontEdited && BP.Font.Size != V.FontSize)
             {
                 V.FontSize = BP.Font.Size;
                 NeedSave = true;
             }
-            if (!BP.Font.Equals(font) && BP.Font.Style.ToString() != V.FontStyle)
+            if (fontEdited && BP.Font.Style.ToString() != V.FontStyle)
             {
                 V.FontStyle = BP.Font.Style.ToString();
                 NeedSave = true;
