@@ -810,8 +810,8 @@ namespace FridgeLog
                     try {
                         
                         Process[] processColl =Process.GetProcessesByName("z2f");
-                        Process[] processColl2 =Process.GetProcessesByName("z2f.vshost");
-                        if ((processColl.Length == 0)  && (processColl2.Length==0))
+                        Process[] vshostProcessColl =Process.GetProcessesByName("z2f.vshost");
+                        if ((processColl.Length == 0)  && (vshostProcessColl.Length==0))
                         {
                             ProcessStartInfo p = new ProcessStartInfo(Path.Combine(Environment.CurrentDirectory, "z2f.exe"));
                             p.WindowStyle =  ProcessWindowStyle.Minimized;

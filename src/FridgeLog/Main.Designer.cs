@@ -1728,7 +1728,7 @@ namespace FridgeLog
             this.bVVStatusAlarm.FlatAppearance.BorderSize = 0;
             this.bVVStatusAlarm.Name = "bVVStatusAlarm";
             this.bVVStatusAlarm.UseVisualStyleBackColor = true;
-            this.bVVStatusAlarm.Click += new System.EventHandler(this.bVVStatusNone_Click);
+            this.bVVStatusAlarm.Click += new System.EventHandler(this.bVVStatus_Click);
             // 
             // lToggleUnitIntervalSeconds
             // 
@@ -1741,7 +1741,7 @@ namespace FridgeLog
             this.bVVStatusWarning.FlatAppearance.BorderSize = 0;
             this.bVVStatusWarning.Name = "bVVStatusWarning";
             this.bVVStatusWarning.UseVisualStyleBackColor = true;
-            this.bVVStatusWarning.Click += new System.EventHandler(this.bVVStatusNone_Click);
+            this.bVVStatusWarning.Click += new System.EventHandler(this.bVVStatus_Click);
             // 
             // bVVStatusGood
             // 
@@ -1749,7 +1749,7 @@ namespace FridgeLog
             this.bVVStatusGood.FlatAppearance.BorderSize = 0;
             this.bVVStatusGood.Name = "bVVStatusGood";
             this.bVVStatusGood.UseVisualStyleBackColor = true;
-            this.bVVStatusGood.Click += new System.EventHandler(this.bVVStatusNone_Click);
+            this.bVVStatusGood.Click += new System.EventHandler(this.bVVStatus_Click);
             // 
             // bVVStatusNone
             // 
@@ -1757,7 +1757,7 @@ namespace FridgeLog
             this.bVVStatusNone.FlatAppearance.BorderSize = 0;
             this.bVVStatusNone.Name = "bVVStatusNone";
             this.bVVStatusNone.UseVisualStyleBackColor = true;
-            this.bVVStatusNone.Click += new System.EventHandler(this.bVVStatusNone_Click);
+            this.bVVStatusNone.Click += new System.EventHandler(this.bVVStatus_Click);
             // 
             // gbBattery
             // 

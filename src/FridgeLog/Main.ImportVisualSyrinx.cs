@@ -408,7 +408,7 @@ namespace FridgeLog
         #endregion
 
         #region Status Image
-        private void bVVStatusNone_Click(object sender, EventArgs e)
+        private void bVVStatus_Click(object sender, EventArgs e)
         {
             // One handler serves all four status buttons; the key selects the file name
             // "Status<key>.<ext>" in VisualData.

@@ -177,11 +177,11 @@ namespace FridgeLog
                 g.DrawRectangle(Pens.Black, new Rectangle((r.Left + r.Right) / 2, (int)(r.Top + r.Height / 15 + h * 15), r.Width / 2, (int)(h * 23)));
 
 
-                Graph g0 = new Graph(Analysis, locRM);
-                SetupGraph(g0.cADGraph, Analysis.P);
+                Graph graph = new Graph(Analysis, locRM);
+                SetupGraph(graph.cADGraph, Analysis.P);
                 // The chart starts at row 40 and takes 40% of the page height. The error table is
                 // placed 2 rows below it.
-                CreatePrinterFriendlyChart(g0.cADGraph).Printing.PrintPaint(g, new Rectangle(r.Left, (int)(r.Top + r.Height / 15 + h * 40), r.Width, (int)(r.Height / 2.5)));
+                CreatePrinterFriendlyChart(graph.cADGraph).Printing.PrintPaint(g, new Rectangle(r.Left, (int)(r.Top + r.Height / 15 + h * 40), r.Width, (int)(r.Height / 2.5)));
 
                 TablePrinter.TablePrinter tp = new TablePrinter.TablePrinter(e,
                            new TablePrinter.GetItemDelegate(GetItemDelegate),

@@ -70,10 +70,10 @@ namespace FridgeLog
             cbProfileAddEnabled.Checked = optionsData.ProfileAddEnabled;
             cbShowListAlarmFridge.Checked = optionsData.ShowListAlarmFridge;
             cVisualDataViewerShow.Checked = optionsData.ShowVisualDataOnStart;
-            nudReportOverscanTop.Value = (Decimal)optionsData.ReportOverscanTop;
-            nudReportOverscanLeft.Value = (Decimal)optionsData.ReportOverscanLeft;
-            nudReportOverscanBottom.Value = (Decimal)optionsData.ReportOverscanBottom;
-            nudReportOverscanRight.Value = (Decimal)optionsData.ReportOverscanRight;
+            nudReportOverscanTop.Value = optionsData.ReportOverscanTop;
+            nudReportOverscanLeft.Value = optionsData.ReportOverscanLeft;
+            nudReportOverscanBottom.Value = optionsData.ReportOverscanBottom;
+            nudReportOverscanRight.Value = optionsData.ReportOverscanRight;
             tbGroupLabel.Text = optionsData.GroupLabel;
             tbSensorLabel.Text = optionsData.SensorLabel;
             cBatteryCheckEnabled.Checked = optionsData.batteryCheck;
@@ -81,17 +81,17 @@ namespace FridgeLog
             tbBatteryFull.Text = optionsData.batteryCheckFull.ToString("#0.0");
             try
             {
-                nudMaxDelayMinutes.Value = (Decimal)optionsData.DelayMinutes;
+                nudMaxDelayMinutes.Value = optionsData.DelayMinutes;
             }
             catch (Exception) { }
             try
             {
-                nudToggleUnitIntervalSeconds.Value = (Decimal)optionsData.ToggleUnitSeconds;
+                nudToggleUnitIntervalSeconds.Value = optionsData.ToggleUnitSeconds;
             }
             catch (Exception) { }
             try
             {
-                nudToggleVisualizationIntervalSeconds.Value = (Decimal)optionsData.ToggleVisualizationSeconds;
+                nudToggleVisualizationIntervalSeconds.Value = optionsData.ToggleVisualizationSeconds;
             }
             catch (Exception) { }
             cCycleVisualizations.Checked = optionsData.CycleVisualizations;
@@ -139,9 +139,9 @@ namespace FridgeLog
 						if (btn == bVVStatusAlarm) prefix = "Alarm";
 						if( String.Empty.Equals(prefix) ) break;
 						string path = Path.Combine( optionsData.DataSource, "VisualData");
-						string[] tmp = Directory.GetFiles(path, "Status" + prefix + ".*");
-						if (0 < tmp.Length) {
-							using (FileStream fs = new FileStream(tmp[0], FileMode.Open, FileAccess.Read))
+						string[] files = Directory.GetFiles(path, "Status" + prefix + ".*");
+						if (0 < files.Length) {
+							using (FileStream fs = new FileStream(files[0], FileMode.Open, FileAccess.Read))
 							using (Image img = Image.FromStream(fs)) {
 								btn.BackgroundImage = new Bitmap(img);
 							}
@@ -220,14 +220,14 @@ namespace FridgeLog
                 return false;
             }
 
-            Double validate2;
-            if (!Double.TryParse(tbBatteryEmpty.Text, out validate2))
+            Double doubleValidator;
+            if (!Double.TryParse(tbBatteryEmpty.Text, out doubleValidator))
             {
                 this.epError.SetError(tbBatteryEmpty, locRM.GetString("strNotValid"));
                 return false;
             }
 
-            if (!Double.TryParse(tbBatteryFull.Text, out validate2))
+            if (!Double.TryParse(tbBatteryFull.Text, out doubleValidator))
             {
                 this.epError.SetError(tbBatteryFull, locRM.GetString("strNotValid"));
                 return false;
@@ -680,8 +680,7 @@ namespace FridgeLog
                                 break;
                             }
 
-                        ViewRequestArgs temp = new FridgeLog.Visualizer.ViewRequestArgs(visualData.Views[view]);
-                        VisualDataViewer_ViewRequest(null, temp);
+                        VisualDataViewer_ViewRequest(null, new ViewRequestArgs(visualData.Views[view]));
 
                         //Optionally view visualization automatically.
                         if ((visualViewForm != null) && (visualViewForm.Visible) && (optionsData.CycleVisualizations))
