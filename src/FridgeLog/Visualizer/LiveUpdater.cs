@@ -98,17 +98,17 @@ namespace FridgeLog.Visualizer
                     Point result = new Point();
                     double D = double.NaN;
 
-                    int quantumBytesSize = BitConverter.GetBytes(D).Length;
-                    int quantumSize = (1 + result.What.Length) * quantumBytesSize;
-                    byte[] baWhen = new byte[quantumBytesSize];
+                    int valueSize = BitConverter.GetBytes(D).Length;
+                    int recordSize = (1 + result.What.Length) * valueSize;
+                    byte[] baWhen = new byte[valueSize];
                     byte[][] baWhat = new byte[result.What.Length][];
                     
                     for (int w = 0; w < baWhat.Length; w++)
-                        baWhat[w] = new byte[quantumBytesSize];
+                        baWhat[w] = new byte[valueSize];
 
-                    while (fs.Position >= quantumSize)     
+                    while (fs.Position >= recordSize)     
                         {
-                        fs.Seek(-quantumSize, SeekOrigin.Current);
+                        fs.Seek(-recordSize, SeekOrigin.Current);
                         if (fs.Read(baWhen, 0, baWhen.Length) != baWhen.Length) return null;
                         D = BitConverter.ToDouble(baWhen, 0);
                         result.When = new DateTime(2000, 1, 1).AddSeconds(D);
@@ -129,7 +129,7 @@ namespace FridgeLog.Visualizer
                         // read is rewound.
                         if (double.IsNaN(result.What[0]))   
                             {
-                            fs.Seek(-quantumSize, SeekOrigin.Current);
+                            fs.Seek(-recordSize, SeekOrigin.Current);
                             continue;
                             }
                         // Only the newest usable record counts. If it is older than DelayMinutes

@@ -116,9 +116,7 @@ namespace FridgeLog.Visualizer
             // An empty label falls back to the raw branch or fridge name.
             string branchlabel = (!BranchLabel.Equals(string.Empty)) ? BranchLabel : Branch;
             string fridgelabel = (!FridgeLabel.Equals(string.Empty)) ? FridgeLabel : Fridge;
-            string temp = branchlabel + " - " + fridgelabel;
-
-            return temp;
+            return branchlabel + " - " + fridgelabel;
         }
     }
     public class VisualView
@@ -314,8 +312,7 @@ namespace FridgeLog.Visualizer
             // constructor never raises ViewRequest.
             if (!(Tag is VisualView)) return;
 
-            ViewRequestArgs V = new ViewRequestArgs((VisualView)Tag);
-            OnViewRequest(V);
+            OnViewRequest(new ViewRequestArgs((VisualView)Tag));
         }
 
         private void pbThumbnail_MouseDown(object sender, MouseEventArgs e)

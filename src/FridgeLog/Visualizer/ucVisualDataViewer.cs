@@ -123,20 +123,20 @@ namespace FridgeLog.Visualizer
                 img.Dispose();
                 // The thumbnail is stored beside the copy as "T_" plus its name, replacing any
                 // older one.
-                string ip = System.IO.Path.Combine(this.visualDataPath, "T_" + System.IO.Path.GetFileName(OFD.FileName));
+                string thumbnailPath = System.IO.Path.Combine(this.visualDataPath, "T_" + System.IO.Path.GetFileName(OFD.FileName));
                 try
                     {
-                    if (System.IO.File.Exists(ip))
-                        System.IO.File.Delete(ip);
+                    if (System.IO.File.Exists(thumbnailPath))
+                        System.IO.File.Delete(thumbnailPath);
                     }
                 catch (Exception) { }
-                thumb.Save(ip);
+                thumb.Save(thumbnailPath);
                 thumb.Dispose();
                 // Reached only when both files were written; any earlier failure leaves the view
                 // list unchanged.
                 VisualView vv = new VisualView();
                 vv.Image = OFD.FileName;
-                vv.Thumbnail = ip;
+                vv.Thumbnail = thumbnailPath;
                 vv.Title = System.IO.Path.GetFileNameWithoutExtension(OFD.FileName);
                 this.visualData.Views.Add(vv);
                 this.flpMain.Controls.Add(new ucVisualViewThumbnail(vv, ucVisualDataViewer_ViewRequest));

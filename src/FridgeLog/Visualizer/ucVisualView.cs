@@ -51,7 +51,7 @@ namespace FridgeLog.Visualizer
         }
         public delegate void SensorViewRequestHandler(object sender, SensorViewRequestArgs e);
         public event SensorViewRequestHandler SensorViewRequest;
-        protected virtual void OnViewRequest(SensorViewRequestArgs e)
+        protected virtual void OnSensorViewRequest(SensorViewRequestArgs e)
         {
             if (SensorViewRequest != null)
                 SensorViewRequest(this, e);
@@ -238,13 +238,13 @@ namespace FridgeLog.Visualizer
                 if (V.Mode != VisualSensor.MODE.TEMPERATURE_AND_HUMIDITY)
                     return;
 
-                string Text = B.Text;
+                string text = B.Text;
                 if (V.CurrentUnit == VisualSensor.MODE.TEMPERATURE)
                 {
                     if(V.Values!=null && !Double.IsNaN(V.Values[1]))
-                        Text = V.Values[1].ToString("##0.0") + "%RH";
+                        text = V.Values[1].ToString("##0.0") + "%RH";
                     else
-                        Text = String.Empty;
+                        text = String.Empty;
                     V.CurrentUnit = VisualSensor.MODE.HUMIDITY;
                 }
                 else
@@ -252,16 +252,16 @@ namespace FridgeLog.Visualizer
                     if (V.CurrentUnit == VisualSensor.MODE.HUMIDITY)
                     {
                         if (V.Values != null && !Double.IsNaN(V.Values[0]))
-                            Text = V.Values[0].ToString("#0.0") + "°C";
+                            text = V.Values[0].ToString("#0.0") + "°C";
                         else
-                            Text = String.Empty;
+                            text = String.Empty;
                         V.CurrentUnit = VisualSensor.MODE.TEMPERATURE;
                     }
                 }
 
                 // Comparing first skips redundant Invoke calls and repaints when the text has not
                 // changed.
-                if (!B.Text.Equals(Text))
+                if (!B.Text.Equals(text))
                 {
                     // The timer and the updater may call from different threads, so the text is
                     // set on the button's own thread.
@@ -269,12 +269,12 @@ namespace FridgeLog.Visualizer
                     {
                         B.Invoke((MethodInvoker)delegate
                         {
-                            B.Text = Text;
+                            B.Text = text;
                         });
                     }
                     else
                     {
-                        B.Text = Text;
+                        B.Text = text;
                     }
                 }
             }
@@ -305,22 +305,22 @@ namespace FridgeLog.Visualizer
                     {
                         try
                         {
-                            string Text = B.Text;
+                            string text = B.Text;
                             V.Values = e.Value.Value.Point.What;
 
                             switch (V.Mode)
                             {
                                 case VisualSensor.MODE.TEMPERATURE:
                                     if(V.Values!=null && !Double.IsNaN(V.Values[0]))
-                                        Text = V.Values[0].ToString("#0.0") + "°C";
+                                        text = V.Values[0].ToString("#0.0") + "°C";
                                     else
-                                        Text = String.Empty;
+                                        text = String.Empty;
                                     break;
                                 case VisualSensor.MODE.HUMIDITY:
                                     if(V.Values != null && !Double.IsNaN(V.Values[1]))
-                                        Text = V.Values[1].ToString("##0.0") + "%RH";
+                                        text = V.Values[1].ToString("##0.0") + "%RH";
                                     else
-                                        Text=String.Empty;
+                                        text=String.Empty;
                                     break;
                                 // A dual-mode marker also advances its phase on each new value,
                                 // not only on timer ticks.
@@ -328,9 +328,9 @@ namespace FridgeLog.Visualizer
                                     if (V.CurrentUnit == VisualSensor.MODE.TEMPERATURE)
                                     {
                                         if(V.Values != null && !Double.IsNaN(V.Values[1]))
-                                            Text = V.Values[1].ToString("##0.0") + "%RH";
+                                            text = V.Values[1].ToString("##0.0") + "%RH";
                                         else
-                                            Text=String.Empty;
+                                            text=String.Empty;
                                         V.CurrentUnit = VisualSensor.MODE.HUMIDITY;
                                     }
                                     else
@@ -338,27 +338,27 @@ namespace FridgeLog.Visualizer
                                         if (V.CurrentUnit == VisualSensor.MODE.HUMIDITY)
                                         {
                                             if(V.Values != null && !Double.IsNaN(V.Values[0]))
-                                                Text = V.Values[0].ToString("#0.0") + "°C";
+                                                text = V.Values[0].ToString("#0.0") + "°C";
                                             else
-                                                Text=String.Empty;
+                                                text=String.Empty;
                                             V.CurrentUnit = VisualSensor.MODE.TEMPERATURE;
                                         }
                                     }
                                     break;
                             }
 
-                            if(!B.Text.Equals(Text))
+                            if(!B.Text.Equals(text))
                             {
                                 if(B.InvokeRequired)
                                 {
                                     B.Invoke((MethodInvoker) delegate
                                     {
-                                        B.Text=Text;
+                                        B.Text=text;
                                     });
                                 }
                                 else
                                 {
-                                    B.Text = Text;
+                                    B.Text = text;
                                 }
                             }
                         }
@@ -378,13 +378,13 @@ namespace FridgeLog.Visualizer
         /// The toggle interval is given in seconds, e.g. 5 becomes 5000 ms. Timer.Interval must be
         /// positive, so 0 throws here before anything else is set.
         /// </summary>
-        public void set(string root, VisualView VV, BindingList<Data.Branch> B, VisualData D, uint toggleUnitIntervalSeconds, Image[] statusImages = null)
+        public void set(string root, VisualView VV, BindingList<Data.Branch> branches, VisualData D, uint toggleUnitIntervalSeconds, Image[] statusImages = null)
         {
             tToggleUnit.Interval = ((int)toggleUnitIntervalSeconds) * 1000;
             this.root = root;
             visualData = D;
             visualView = VV;
-            branches = B;
+            this.branches = branches;
             _set(statusImages);
         }
 
@@ -419,13 +419,13 @@ namespace FridgeLog.Visualizer
                         // Positions are centred on the marker, so half of the sample button's size
                         // is subtracted.
                         X = (int)(pbMain.Width * VS.X) - bSample.Width / 2;
-                        Y = (int)((float)this.Width / imageRatio * VS.Y + ((float)this.Height - (float)this.Width / imageRatio) / 2.0F -
+                        Y = (int)(this.Width / imageRatio * VS.Y + (this.Height - this.Width / imageRatio) / 2.0F -
                                                    bSample.Height / 2);
                     }
                     else
                     {
                         Y = (int)(pbMain.Height * VS.Y) - bSample.Height / 2;
-                        X = (int)(imageRatio * (float)this.Height * VS.X + (this.Width - imageRatio * (float)this.Height) / 2.0F -
+                        X = (int)(imageRatio * this.Height * VS.X + (this.Width - imageRatio * this.Height) / 2.0F -
                                                   bSample.Width / 2);
 
                     }
@@ -569,7 +569,7 @@ namespace FridgeLog.Visualizer
                 return;
 
             VisualSensor V = (VisualSensor)B.Tag;
-            string Text = V.ToString();
+            string tipText = V.ToString();
             if (V.Mode == VisualSensor.MODE.PLACEHOLDER)
             {
                 string Status = string.Empty;
@@ -596,16 +596,16 @@ namespace FridgeLog.Visualizer
                         break;
                 }
                 if (!Status.Equals(String.Empty))
-                    Text += Environment.NewLine + "Status:" + Status;
+                    tipText += Environment.NewLine + "Status:" + Status;
             }
 
             if (!V.lastEvent.Equals(String.Empty))
-                Text += Environment.NewLine + "Event:" + V.lastEvent;
+                tipText += Environment.NewLine + "Event:" + V.lastEvent;
             if (!V.lastData.Equals(String.Empty))
-                Text += Environment.NewLine + "Data:" + V.lastData;
+                tipText += Environment.NewLine + "Data:" + V.lastData;
 
-            if (!ttHint.GetToolTip(B).Equals(Text))
-                ttHint.SetToolTip(B, Text);
+            if (!ttHint.GetToolTip(B).Equals(tipText))
+                ttHint.SetToolTip(B, tipText);
         }
 
         /// <summary>
@@ -720,7 +720,7 @@ namespace FridgeLog.Visualizer
         private void bSample_Click(object sender, EventArgs e)
         {
             if (((Button)sender).Tag is VisualSensor)
-                OnViewRequest(
+                OnSensorViewRequest(
                     new SensorViewRequestArgs(
                        (VisualSensor)((Button)sender).Tag));
         }
