@@ -17,19 +17,19 @@ namespace FridgeLog {
 		/// Pairs a strip line with the collection that owns it, so a checkbox can put back the same
 		/// line it removed.
 		/// </summary>
-		private class SS {
+		private class OwnedStripLine {
 
 			public StripLinesCollection SLC;
 			public StripLine SL;
 
-			public SS(StripLinesCollection SLC, StripLine SL) {
+			public OwnedStripLine(StripLinesCollection SLC, StripLine SL) {
 				this.SLC = SLC;
 				this.SL = SL;
 			}
 
 		}
 
-		private List<CheckBox> SLC;
+		private List<CheckBox> stripLineBoxes;
 
 		public Graph() {
 			InitializeComponent();
@@ -79,12 +79,12 @@ namespace FridgeLog {
 		}
 
 		private void SL_Click(object sender, EventArgs e) {
-			if (((CheckBox)sender).Tag is SS) {
+			if (((CheckBox)sender).Tag is OwnedStripLine) {
 				// Click is raised after the box toggles, so Checked already holds the new state.
 				if (((CheckBox)sender).Checked)
-					((SS)((CheckBox)sender).Tag).SLC.Add(((SS)((CheckBox)sender).Tag).SL);
+					((OwnedStripLine)((CheckBox)sender).Tag).SLC.Add(((OwnedStripLine)((CheckBox)sender).Tag).SL);
 				else
-					((SS)((CheckBox)sender).Tag).SLC.Remove(((SS)((CheckBox)sender).Tag).SL);
+					((OwnedStripLine)((CheckBox)sender).Tag).SLC.Remove(((OwnedStripLine)((CheckBox)sender).Tag).SL);
 				cADGraph.Invalidate();
 			}
 		}
@@ -95,25 +95,25 @@ namespace FridgeLog {
 		/// </summary>
 		public void SetupLegends() {
 
-			SLC = new List<CheckBox>();
+			stripLineBoxes = new List<CheckBox>();
 			CheckBox cb;
 			foreach (StripLine SL in cADGraph.ChartAreas["Default"].AxisY.StripLines) {
 				cb = new CheckBox();
 				cb.Text = SL.ToolTip;
 				cb.Checked = true;
-				cb.Tag = new SS(cADGraph.ChartAreas["Default"].AxisY.StripLines, SL);
+				cb.Tag = new OwnedStripLine(cADGraph.ChartAreas["Default"].AxisY.StripLines, SL);
 				cb.Click += SL_Click;
 				flpStripLines.Controls.Add(cb);
-				SLC.Add(cb);
+				stripLineBoxes.Add(cb);
 			}
 			foreach (StripLine SL in cADGraph.ChartAreas["Default"].AxisY2.StripLines) {
 				cb = new CheckBox();
 				cb.Text = SL.ToolTip;
 				cb.Checked = true;
-				cb.Tag = new SS(cADGraph.ChartAreas["Default"].AxisY2.StripLines, SL);
+				cb.Tag = new OwnedStripLine(cADGraph.ChartAreas["Default"].AxisY2.StripLines, SL);
 				cb.Click += SL_Click;
 				flpStripLines.Controls.Add(cb);
-				SLC.Add(cb);
+				stripLineBoxes.Add(cb);
 			}
 		}
 
@@ -128,18 +128,18 @@ namespace FridgeLog {
 			if (A != null && A.F != null) {
 				foreach (Data.Error FE in A.F.Errors) {
 					if (FE.When >= A.Begin && FE.When < A.End) {
-						Storage.Point Q = null;
+						Storage.Point nearest = null;
 						double min = double.MaxValue;
-						foreach (Storage.Point QQ in A.Points)
-							if (Math.Abs((FE.When - QQ.When).TotalSeconds) < min && !(double.IsNaN(QQ.Value))) {
-								Q = QQ;
-								min = Math.Abs((FE.When - QQ.When).TotalSeconds);
+						foreach (Storage.Point point in A.Points)
+							if (Math.Abs((FE.When - point.When).TotalSeconds) < min && !(double.IsNaN(point.Value))) {
+								nearest = point;
+								min = Math.Abs((FE.When - point.When).TotalSeconds);
 							}
-						if (Q != null) {
+						if (nearest != null) {
 							if (FE.Closed != DateTime.MinValue)
-								cADGraph.Series["Closed"].Points.AddXY(FE.When.ToOADate(), Q.Value);
+								cADGraph.Series["Closed"].Points.AddXY(FE.When.ToOADate(), nearest.Value);
 							else
-								cADGraph.Series["Open"].Points.AddXY(FE.When.ToOADate(), Q.Value);
+								cADGraph.Series["Open"].Points.AddXY(FE.When.ToOADate(), nearest.Value);
 						}
 					}
 				}

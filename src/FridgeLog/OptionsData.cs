@@ -142,22 +142,22 @@ namespace FridgeLog {
 			if (File.Exists(Path.Combine(Folder, "optionsz.xml")))
 				fname = Path.Combine(Folder, "optionsz.xml");
 			if (File.Exists(fname)) {
-				OptionsData DD = null;
+				OptionsData options = null;
 				using (TextReader tr = new StreamReader(fname)) {
 					XmlSerializer xs = new XmlSerializer(typeof(OptionsData));
-					DD = (OptionsData)xs.Deserialize(tr);
+					options = (OptionsData)xs.Deserialize(tr);
 				}
 				// A network data source is kept even if unreachable now. A missing local one falls
 				// back to Folder\DataSource.
-				if (!IsNetworkPath(DD.DataSource) && !Directory.Exists(DD.DataSource)) {
-					DD.DataSource = Path.Combine(Folder, "DataSource");
-					try { Directory.CreateDirectory(DD.DataSource); } catch (Exception) { }
+				if (!IsNetworkPath(options.DataSource) && !Directory.Exists(options.DataSource)) {
+					options.DataSource = Path.Combine(Folder, "DataSource");
+					try { Directory.CreateDirectory(options.DataSource); } catch (Exception) { }
 				}
-				if (!Directory.Exists(DD.BackupPath)) {
-					DD.BackupPath = Path.Combine(Folder, "Backup");
-					try { Directory.CreateDirectory(DD.BackupPath); } catch (Exception) { }
+				if (!Directory.Exists(options.BackupPath)) {
+					options.BackupPath = Path.Combine(Folder, "Backup");
+					try { Directory.CreateDirectory(options.BackupPath); } catch (Exception) { }
 				}
-				return DD;
+				return options;
 			}
 			// Returns null when neither file exists.
 			return null;
@@ -181,21 +181,21 @@ namespace FridgeLog {
 			try {
 				// OpenSubKey returns null for a missing key, so a missing parent makes the chained
 				// call throw. The catch then writes to the FridgeLog key.
-				RegistryKey RK = Registry.CurrentUser.OpenSubKey("Software").OpenSubKey("Zalnotec").OpenSubKey("FridgeLogZ");
-				if (RK != null) {
-					RK.Close();
-					RegistryKey RK1 = Registry.CurrentUser.CreateSubKey("Software").CreateSubKey("Zalnotec").CreateSubKey("FridgeLogZ");
-					RK1.SetValue("DataSource", DataSource, RegistryValueKind.String);
-					RK1.Close();
+				RegistryKey existingZKey = Registry.CurrentUser.OpenSubKey("Software").OpenSubKey("Zalnotec").OpenSubKey("FridgeLogZ");
+				if (existingZKey != null) {
+					existingZKey.Close();
+					RegistryKey fridgeLogZKey = Registry.CurrentUser.CreateSubKey("Software").CreateSubKey("Zalnotec").CreateSubKey("FridgeLogZ");
+					fridgeLogZKey.SetValue("DataSource", DataSource, RegistryValueKind.String);
+					fridgeLogZKey.Close();
 				} else {
-					RegistryKey RK2 = Registry.CurrentUser.CreateSubKey("Software").CreateSubKey("Zalnotec").CreateSubKey("FridgeLog");
-					RK2.SetValue("DataSource", DataSource, RegistryValueKind.String);
-					RK2.Close();
+					RegistryKey fridgeLogKey = Registry.CurrentUser.CreateSubKey("Software").CreateSubKey("Zalnotec").CreateSubKey("FridgeLog");
+					fridgeLogKey.SetValue("DataSource", DataSource, RegistryValueKind.String);
+					fridgeLogKey.Close();
 				}
 			} catch (Exception) {
-				RegistryKey RK2 = Registry.CurrentUser.CreateSubKey("Software").CreateSubKey("Zalnotec").CreateSubKey("FridgeLog");
-				RK2.SetValue("DataSource", DataSource, RegistryValueKind.String);
-				RK2.Close();
+				RegistryKey fridgeLogKey = Registry.CurrentUser.CreateSubKey("Software").CreateSubKey("Zalnotec").CreateSubKey("FridgeLog");
+				fridgeLogKey.SetValue("DataSource", DataSource, RegistryValueKind.String);
+				fridgeLogKey.Close();
 			}
 			// Returns false only when the folder cannot be created. Later failures surface as
 			// exceptions.

@@ -38,28 +38,28 @@ namespace FridgeLog
 			// columns that remain. With humidity only, humidity lands in the second column.
 			if (!A.F.Temperature) lvData.Columns.Remove(ch2);
 			if (!A.F.Humidity) lvData.Columns.Remove(ch3);
-			foreach (Storage.Point P0 in A.Points)
+			foreach (Storage.Point point in A.Points)
 			{
-				System.Windows.Forms.ListViewItem I = new System.Windows.Forms.ListViewItem(P0.When.ToString());
+				System.Windows.Forms.ListViewItem I = new System.Windows.Forms.ListViewItem(point.When.ToString());
 				// Without this the row's style overrides each cell, and the per-cell BackColor set
 				// below would not show.
 				I.UseItemStyleForSubItems = false;
 				if (A.F.Temperature)
 				{
-					I.SubItems.Add(P0.Value.ToString("##0.00"));
+					I.SubItems.Add(point.Value.ToString("##0.00"));
 					// Above the limit is shaded warm and below is shaded cool. A NaN reading fails
 					// both comparisons and stays unshaded.
-					if (P0.Value > P.AbsoluteMax)
+					if (point.Value > P.AbsoluteMax)
 						I.SubItems[I.SubItems.Count - 1].BackColor = System.Drawing.Color.FromArgb(247, 174, 136);
-					if (P0.Value < P.AbsoluteMin)
+					if (point.Value < P.AbsoluteMin)
 						I.SubItems[I.SubItems.Count - 1].BackColor = System.Drawing.Color.FromArgb(129, 175, 254);
 				}
 				if (A.F.Humidity)
 				{
-					I.SubItems.Add(P0.Value2.ToString("##0.00"));
-					if (P0.Value2 > P.HMax)
+					I.SubItems.Add(point.Value2.ToString("##0.00"));
+					if (point.Value2 > P.HMax)
 						I.SubItems[I.SubItems.Count - 1].BackColor = System.Drawing.Color.FromArgb(247, 174, 136);
-					if (P0.Value2 < P.HMin)
+					if (point.Value2 < P.HMin)
 						I.SubItems[I.SubItems.Count - 1].BackColor = System.Drawing.Color.FromArgb(129, 175, 254);
 				}
 				lvData.Items.Add(I);
@@ -220,25 +220,25 @@ namespace FridgeLog
 				int index = 0;
 				// Reading n is written at spreadsheet row row+n, one line per point in the same
 				// order as the grid.
-				foreach (Storage.Point P in A.Points)
+				foreach (Storage.Point point in A.Points)
 				{
-					SW.WriteLine("C;Y" + (index + row).ToString() + ";X1;K\"" + P.When.ToString() + "\"");
+					SW.WriteLine("C;Y" + (index + row).ToString() + ";X1;K\"" + point.When.ToString() + "\"");
 					col = 1;
 					if (A.F.Temperature)
 					{
 						col++;
 						// Values are written unquoted so the spreadsheet stores them as numbers.
 						// NaN has no numeric SYLK form, so it is written as text.
-						if (!double.IsNaN(P.Value))
-							SW.WriteLine("C;Y" + (index + row).ToString() + ";X" + col.ToString() + ";K" + P.Value.ToString("##0.00",NF));
+						if (!double.IsNaN(point.Value))
+							SW.WriteLine("C;Y" + (index + row).ToString() + ";X" + col.ToString() + ";K" + point.Value.ToString("##0.00",NF));
 						else
 							SW.WriteLine("C;Y" + (index + row).ToString() + ";X" + col.ToString() + ";K\"NaN\"");
 					}
 					if (A.F.Humidity)
 					{
 						col++;
-						if (!double.IsNaN(P.Value2))
-							SW.WriteLine("C;Y" + (index + row).ToString() + ";X" + col.ToString() + ";K" + P.Value2.ToString("##0.00",NF));
+						if (!double.IsNaN(point.Value2))
+							SW.WriteLine("C;Y" + (index + row).ToString() + ";X" + col.ToString() + ";K" + point.Value2.ToString("##0.00",NF));
 						else
 							SW.WriteLine("C;Y" + (index + row).ToString() + ";X" + col.ToString() + ";K\"NaN\"");
 					}

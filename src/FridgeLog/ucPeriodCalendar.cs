@@ -162,8 +162,8 @@ namespace FridgeLog
             int Count;
             // The date comes from the date picker and the time from the time picker; milliseconds
             // are dropped. Example: a date of 3 May and a time of 14:30:15 give 3 May 14:30:15.
-            DateTime d1 = new System.DateTime(this.dtDTSFromD.Value.Year, this.dtDTSFromD.Value.Month, this.dtDTSFromD.Value.Day, this.dtDTSFromT.Value.Hour, this.dtDTSFromT.Value.Minute, this.dtDTSFromT.Value.Second);
-            DateTime d2 = new System.DateTime(this.dtDTSToD.Value.Year, this.dtDTSToD.Value.Month, this.dtDTSToD.Value.Day, this.dtDTSToT.Value.Hour, this.dtDTSToT.Value.Minute, this.dtDTSToT.Value.Second);
+            DateTime start = new System.DateTime(this.dtDTSFromD.Value.Year, this.dtDTSFromD.Value.Month, this.dtDTSFromD.Value.Day, this.dtDTSFromT.Value.Hour, this.dtDTSFromT.Value.Minute, this.dtDTSFromT.Value.Second);
+            DateTime end = new System.DateTime(this.dtDTSToD.Value.Year, this.dtDTSToD.Value.Month, this.dtDTSToD.Value.Day, this.dtDTSToT.Value.Hour, this.dtDTSToT.Value.Minute, this.dtDTSToT.Value.Second);
 
             if (this.PC == null)
                 return;
@@ -175,7 +175,7 @@ namespace FridgeLog
             }
 
             // Equal start and end are accepted here, unlike bAddTS, which rejects equal times.
-            if (d1 > d2)
+            if (start > end)
             {
                 this.epError.SetError(this.dtDTSFromD, this.locRM.GetString("strPCStartError"));
                 return;
@@ -183,7 +183,7 @@ namespace FridgeLog
 
             this.epError.Clear();
             Count = this.PC.Periods.Count;
-            this.PC.Add(new DateTimePeriodDateTimeSpan(d1, d2, this.tbNote.Text, locRM));
+            this.PC.Add(new DateTimePeriodDateTimeSpan(start, end, this.tbNote.Text, locRM));
             this.tbNote.Text = "";
             if (Count != this.PC.Periods.Count)
                 FillList();

@@ -49,7 +49,7 @@ namespace FridgeLog
         {
             P.Name = tbName.Text;
             P.Label = tbLabel.Text;
-            P.Rate = (Int16)Convert.ToInt16(tbRate.Text);
+            P.Rate = Convert.ToInt16(tbRate.Text);
             P.Sample = Convert.ToInt16(tbSample.Text);
             // Doubles parse with the current culture, the same one ToString used when P2C filled
             // the boxes.
@@ -72,7 +72,7 @@ namespace FridgeLog
         /// </summary>
         public Boolean Check()
         {
-            double AM, M, AX, MX, en, HMX, HM, AMHyst, MXHyst, HMXHyst, HMHyst;
+            double absMin, min, max, absMax, energy, hMax, hMin, minHyst, maxHyst, hMaxHyst, hMinHyst;
             epError.Clear();
             if (tbName.Text.IndexOf('~') != -1)
             {
@@ -130,7 +130,7 @@ namespace FridgeLog
             try
             {
                 // Any number is accepted for the energy, including zero and negatives.
-                en = Convert.ToDouble(tbEnergy.Text);
+                energy = Convert.ToDouble(tbEnergy.Text);
             }
             catch (Exception ex)
             {
@@ -141,7 +141,7 @@ namespace FridgeLog
 
             try
             {
-                AM = Convert.ToDouble(tbAMin.Text);
+                absMin = Convert.ToDouble(tbAMin.Text);
             }
             catch (Exception ex)
             {
@@ -154,7 +154,7 @@ namespace FridgeLog
             {
                 // Hysteresis boxes are only required to parse; no range or ordering is checked for
                 // them.
-                AMHyst = Convert.ToDouble(tbMinHyst.Text);
+                minHyst = Convert.ToDouble(tbMinHyst.Text);
             }
             catch (Exception ex)
             {
@@ -165,7 +165,7 @@ namespace FridgeLog
 
             try
             {
-                M = Convert.ToDouble(tbMin.Text);
+                min = Convert.ToDouble(tbMin.Text);
             }
             catch (Exception ex)
             {
@@ -176,8 +176,7 @@ namespace FridgeLog
 
             try
             {
-                // MX holds the absolute-maximum box and AX the maximum box.
-                MX = Convert.ToDouble(tbAMax.Text);
+                absMax = Convert.ToDouble(tbAMax.Text);
             }
             catch (Exception ex)
             {
@@ -188,7 +187,7 @@ namespace FridgeLog
 
             try
             {
-                MXHyst = Convert.ToDouble(tbMaxHyst.Text);
+                maxHyst = Convert.ToDouble(tbMaxHyst.Text);
             }
             catch (Exception ex)
             {
@@ -199,7 +198,7 @@ namespace FridgeLog
 
             try
             {
-                AX = Convert.ToDouble(tbMax.Text);
+                max = Convert.ToDouble(tbMax.Text);
             }
             catch (Exception ex)
             {
@@ -210,7 +209,7 @@ namespace FridgeLog
 
             try
             {
-                HM = Convert.ToDouble(tbHMin.Text);
+                hMin = Convert.ToDouble(tbHMin.Text);
             }
             catch (Exception ex)
             {
@@ -221,7 +220,7 @@ namespace FridgeLog
 
             try
             {
-                HMHyst = Convert.ToDouble(tbHMinHyst.Text);
+                hMinHyst = Convert.ToDouble(tbHMinHyst.Text);
             }
             catch (Exception ex)
             {
@@ -233,7 +232,7 @@ namespace FridgeLog
 
             try
             {
-                HMX = Convert.ToDouble(tbHMax.Text);
+                hMax = Convert.ToDouble(tbHMax.Text);
             }
             catch (Exception ex)
             {
@@ -244,7 +243,7 @@ namespace FridgeLog
 
             try
             {
-                HMXHyst = Convert.ToDouble(tbHMaxHyst.Text);
+                hMaxHyst = Convert.ToDouble(tbHMaxHyst.Text);
             }
             catch (Exception ex)
             {
@@ -254,7 +253,7 @@ namespace FridgeLog
             }
 
             // Humidity needs HMin <= HMax; equal values pass.
-            if (HM > HMX)
+            if (hMin > hMax)
             {
                 epError.SetError(tbHMin, locRM.GetString("strMinOverMax"));
                 return false;
@@ -262,17 +261,17 @@ namespace FridgeLog
 
             // Together these enforce AbsoluteMin <= Min <= Max <= AbsoluteMax, with equality
             // allowed. For example, -5, 2, 8, 15 passes, while Min 9 with Max 8 is refused.
-            if (M < AM)
+            if (min < absMin)
             {
                 epError.SetError(tbMin, locRM.GetString("strMinAboveAbsMax"));
                 return false;
             }
-            if (AX > MX)
+            if (max > absMax)
             {
                 epError.SetError(tbMax, locRM.GetString("strMaxOverAbsMax"));
                 return false;
             }
-            if (M > AX)
+            if (min > max)
             {
                 epError.SetError(tbMin, locRM.GetString("strMinOverMax"));
                 return false;

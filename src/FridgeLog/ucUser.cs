@@ -57,13 +57,13 @@ namespace FridgeLog
         /// Must run before Check, Get or the buttons, which use user, branches and locRM. A null u
         /// starts a new user, and branches must not be null.
         /// </summary>
-        public void Set(Data.User u, Data.User.LEVEL MaxLevel, BindingList< Data.Branch> b, ResourceManager locRM)
+        public void Set(Data.User u, Data.User.LEVEL MaxLevel, BindingList< Data.Branch> branches, ResourceManager locRM)
         {
             this.locRM = locRM;
             // Clears the boxes left from a previous user before the new one is loaded.
             Init();
             user = u;
-            branches = b;
+            this.branches = branches;
 
             if (u == null)
                 user = new Data.User();
@@ -86,15 +86,15 @@ namespace FridgeLog
                     cbLevel.Enabled = false;
                     // Index 3 goes first so that index 2 still names the same item; only items 0
                     // and 1 remain.
-                    cbLevel.Items.RemoveAt(3);
-                    cbLevel.Items.RemoveAt(2);
+                    cbLevel.Items.RemoveAt((int)Data.User.LEVEL.ADMINISTRATOR);
+                    cbLevel.Items.RemoveAt((int)Data.User.LEVEL.ADVANCED);
                     break;
                 }
 
                 case Data.User.LEVEL.ADVANCED:
                 {
-                    cbLevel.Items.RemoveAt(3);
-                    cbLevel.Items.RemoveAt(2);
+                    cbLevel.Items.RemoveAt((int)Data.User.LEVEL.ADMINISTRATOR);
+                    cbLevel.Items.RemoveAt((int)Data.User.LEVEL.ADVANCED);
                     break;
                 }
             }
@@ -139,7 +139,7 @@ namespace FridgeLog
 
 
             // Index 0 is refused as well as no selection.
-            if (cbLevel.SelectedIndex <= 0)
+            if (cbLevel.SelectedIndex <= (int)Data.User.LEVEL.NOT_VALID)
             {
                 epError.SetError(cbLevel, locRM.GetString("strUserLevelNotValid"));
                 return false;
@@ -183,8 +183,7 @@ namespace FridgeLog
             // each removal shifts the later items.
             for (int i = lbPermissions.SelectedIndices.Count - 1; i >= 0; i--)
             {
-                int s = lbPermissions.SelectedIndices[i];
-                lbPermissions.Items.RemoveAt(s);
+                lbPermissions.Items.RemoveAt(lbPermissions.SelectedIndices[i]);
             }
         }
 
@@ -204,9 +203,9 @@ namespace FridgeLog
                     }
                 }
             }
-            AddPermission P = new AddPermission(availables);
+            AddPermission dialog = new AddPermission(availables);
 
-            if (P.ShowDialog() != DialogResult.OK)
+            if (dialog.ShowDialog() != DialogResult.OK)
                 return;
 
             // The user's permissions become the listed ones first, so entries removed from the
@@ -214,7 +213,7 @@ namespace FridgeLog
             user.Permissions.Clear();
             foreach (string s in lbPermissions.Items)
                 user.Permissions.Add(s.Replace(" | ", "|"));
-            foreach (string s in P.Permissions)
+            foreach (string s in dialog.Permissions)
             {
                 string[] v = s.Split('|');
                 if (v.Length == 2)
