@@ -150,10 +150,10 @@ namespace FridgeLog
             SolnoRel.packet r = new SolnoRel.packet();
 
             //Load Buffer
-            int i, read, x = 0;
+            int i, read, blockOffset = 0;
             for (i = 0; i < 9; i++)
             {
-                p.type = 0x10;
+                p.type = SolnoRel.packetDirectory.PKT_MEM_READ;
                 // Each slot takes nine consecutive sequence numbers from 0x100; for example, Index
                 // 2 asks for 0x112 to 0x11A.
                 p.sequence = (UInt16)(0x100 + 9 * Index + i);
@@ -167,11 +167,11 @@ namespace FridgeLog
                     Console.WriteLine(ex.Message);
                     return false;
                 }
-                // Replies are capped at 512 bytes, so x never runs past the 4608-byte buffer. A
+                // Replies are capped at 512 bytes, so blockOffset never runs past the 4608-byte buffer. A
                 // short reply leaves the rest of that 512-byte block unfilled.
                 for (read = 0; read < Math.Min((int)r.size, 512); read++)
-                    buffer[x + read] = r.contentReadByte(read);
-                x += 512;
+                    buffer[blockOffset + read] = r.contentReadByte(read);
+                blockOffset += 512;
             }
 
             try
@@ -232,7 +232,7 @@ namespace FridgeLog
             ae *= 255;
             ae += (UInt32)(buffer[386] - 1);
 
-            UsedProfile.ActivationEnergy = (double)ae / 100000d;
+            UsedProfile.ActivationEnergy = ae / 100000d;
 
             UsedProfile.Name = "";
             for (int j = 0; j < 20; j++)
@@ -330,7 +330,7 @@ namespace FridgeLog
             }
 
             ACQ = new List<Storage.Point>();
-            UInt16 main = 0;
+            UInt16 sampleIndex = 0;
 
             DateTime M;
             M = Start;
@@ -358,11 +358,11 @@ namespace FridgeLog
                     {
                         // Each sample is stamped Start plus its index times Rate minutes. If
                         // adding overflows, the stamp stays at Start.
-                        stamp = stamp.AddMinutes(main * UsedProfile.Rate);
+                        stamp = stamp.AddMinutes(sampleIndex * UsedProfile.Rate);
                     }
                     catch (Exception) { }
                     ACQ.Add(new Point(stamp, Raw2Temp(w)));
-                    main++;
+                    sampleIndex++;
 
                     // An end marker in the second half of a triple stops after the first sample.
                     if (b3 == 0xff && (b2 & 0xf) == 0xf)
@@ -376,11 +376,11 @@ namespace FridgeLog
                     stamp = M;
                     try
                     {
-                        stamp = stamp.AddMinutes(main * UsedProfile.Rate);
+                        stamp = stamp.AddMinutes(sampleIndex * UsedProfile.Rate);
                     }
                     catch (Exception) { }
                     ACQ.Add(new Point(stamp, Raw2Temp(w)));
-                    main++;
+                    sampleIndex++;
                     index += 3;
                 }
             }
@@ -416,7 +416,7 @@ namespace FridgeLog
                     DateTime stamp = M;
                     try
                     {
-                        stamp = stamp.AddMinutes(main * UsedProfile.Rate);
+                        stamp = stamp.AddMinutes(sampleIndex * UsedProfile.Rate);
                     }
                     catch (Exception) { }
                     double h, t;
@@ -424,17 +424,17 @@ namespace FridgeLog
                     // Raw2TempHT expects.
                     Raw2TempHT(a2 << 4, a1 << 2, out t, out h);
                     ACQ.Add(new Point(stamp, t, h));
-                    main++;
+                    sampleIndex++;
                 }
             }
 
             bool hi = false, lo = false;
-            foreach (Storage.Point p1 in ACQ)
+            foreach (Storage.Point point in ACQ)
             {
                 // Comparisons against NaN limits are false, so profiles with no limits never set
                 // hi or lo.
-                if (p1.Value > UsedProfile.AbsoluteMax) hi = true;
-                if (p1.Value < UsedProfile.AbsoluteMin) lo = true;
+                if (point.Value > UsedProfile.AbsoluteMax) hi = true;
+                if (point.Value < UsedProfile.AbsoluteMin) lo = true;
             }
 
             // The stored energy is scaled by 1000 before being passed to MKTC.

@@ -319,7 +319,7 @@ namespace FridgeLog
                     sent.contentWriteUInt32(SerNum, 0);
                     sent.contentWriteUInt32(p, 4);
                     if (p + 32 < NumOfSamples)
-                        sent.contentWriteUInt32((UInt32)(p + 32), 8);
+                        sent.contentWriteUInt32(p + 32, 8);
                     else
                         sent.contentWriteUInt32(NumOfSamples, 8);
                     try
@@ -335,7 +335,7 @@ namespace FridgeLog
                     {
                         // Each 8-byte record holds a UInt32 of seconds since 2000 and a float
                         // value, after a 12-byte header.
-                        log.ACQ.Add(new Point(new DateTime(2000, 1, 1).AddSeconds((double)resp.contentReadUInt32(12 + u * 8)), (double)resp.contentReadFloat(12 + u * 8 + 4)));
+                        log.ACQ.Add(new Point(new DateTime(2000, 1, 1).AddSeconds(resp.contentReadUInt32(12 + u * 8)), resp.contentReadFloat(12 + u * 8 + 4)));
                     }
 
                     p += (uint)((resp.size - 12) / 8);
@@ -415,8 +415,8 @@ namespace FridgeLog
                 Name += r.ToString();
             }
 
-            Clock = (new DateTime(2000, 1, 1)).AddSeconds((double)(resp.contentReadUInt32(34)));
-            NextACQTime = (new DateTime(2000, 1, 1)).AddSeconds((double)(resp.contentReadUInt32(38)));
+            Clock = (new DateTime(2000, 1, 1)).AddSeconds(resp.contentReadUInt32(34));
+            NextACQTime = (new DateTime(2000, 1, 1)).AddSeconds(resp.contentReadUInt32(38));
             ACQStep = resp.contentReadUInt32(46);
 
             logRec = resp.contentReadUInt16(50);
@@ -618,7 +618,7 @@ namespace FridgeLog
 
             // The device clock is kept in UTC seconds since 2000; unlike LOG timestamps, it is not
             // moved to local time here.
-            Clock = new DateTime(2000, 1, 1).AddSeconds((double)resp.dateTime);
+            Clock = new DateTime(2000, 1, 1).AddSeconds(resp.dateTime);
             MajorVersion = resp.firmware >> 8;
             MinorVersion = resp.firmware & 0xff;
             logRec = resp.logRec;
@@ -643,34 +643,29 @@ namespace FridgeLog
 
             try
             {
-                UInt32 now = 0;
-                DateTime NowUTC;
-                NowUTC = DateTime.UtcNow;
-                now = (UInt32)(NowUTC - new DateTime(2000, 1, 1)).TotalSeconds;
-
-                sent.epoch = now;
+                sent.epoch = (UInt32)(DateTime.UtcNow - new DateTime(2000, 1, 1)).TotalSeconds;
 
                 // July 2000 is used to find the standard offset: the daylight delta is subtracted
                 // if that date falls in summer time. The sign is flipped into the device's bias
                 // convention.
-                DateTime x = new DateTime(2000, 07, 01);
+                DateTime july2000 = new DateTime(2000, 07, 01);
                 TimeZone CurTZ = TimeZone.CurrentTimeZone;
                 DaylightTime DT = CurTZ.GetDaylightChanges(2000);
-                TimeSpan TT = CurTZ.GetUtcOffset(x);
-                if (CurTZ.IsDaylightSavingTime(x))
-                    TT -= DT.Delta;
+                TimeSpan standardOffset = CurTZ.GetUtcOffset(july2000);
+                if (CurTZ.IsDaylightSavingTime(july2000))
+                    standardOffset -= DT.Delta;
 
-                sent.timeZone = (uint)(-TT.TotalSeconds);
+                sent.timeZone = (uint)(-standardOffset.TotalSeconds);
                 sent.standardBias = 0;
                 sent.daylightBias = (uint)(-DT.Delta.TotalSeconds);
 
-                int i;
+                int year;
                 // The daylight-saving start and end for this year and the next three are sent.
                 // Each is given as seconds since 2000 in local time.
                 for (int j = 0; j < 4; j++)
                 {
-                    i = DateTime.Now.Year + j;
-                    DT = CurTZ.GetDaylightChanges(i);
+                    year = DateTime.Now.Year + j;
+                    DT = CurTZ.GetDaylightChanges(year);
                     TimeSpan mm = DT.Start - new DateTime(2000, 1, 1);
                     sent.dstStart[j] = (UInt32)mm.TotalSeconds;
 
@@ -732,30 +727,30 @@ namespace FridgeLog
             buffer[0x01] = 0x5B;
 
             //Profile
-            char[] B = P.Name.ToCharArray();
-            for (int j = 0; j < Math.Min(20, B.Length); j++)
-                buffer[0x20 + j] = (byte)(B[j]);
-            for (int j = 0; j < Math.Min(20, B.Length); j++)
-                buffer[0x40 + j] = (byte)(0x00);
-            for (int j = 0; j < Math.Min(20, B.Length); j++)
-                buffer[0x60 + j] = (byte)(0x00);
+            char[] nameChars = P.Name.ToCharArray();
+            for (int j = 0; j < Math.Min(20, nameChars.Length); j++)
+                buffer[0x20 + j] = (byte)(nameChars[j]);
+            for (int j = 0; j < Math.Min(20, nameChars.Length); j++)
+                buffer[0x40 + j] = 0x00;
+            for (int j = 0; j < Math.Min(20, nameChars.Length); j++)
+                buffer[0x60 + j] = 0x00;
 
             //Blank Space
             for (int j = 0; j < 12; j++)
-                buffer[0x80 + j] = (byte)(0x00);
+                buffer[0x80 + j] = 0x00;
 
             //Rate (min)
             buffer[0x8c] = (byte)P.Rate;
 
             //Max
-            byte[] V = BitConverter.GetBytes((Int16)(Math.Truncate(P.Max * 10)));
-            for (int j = 0; j < V.Length; j++)
-                buffer[0x96 + j] = V[j];
+            byte[] limitBytes = BitConverter.GetBytes((Int16)(Math.Truncate(P.Max * 10)));
+            for (int j = 0; j < limitBytes.Length; j++)
+                buffer[0x96 + j] = limitBytes[j];
 
             //Min
-            V = BitConverter.GetBytes((Int16)(Math.Truncate(P.Min * 10)));
-            for (int j = 0; j < V.Length; j++)
-                buffer[0x98 + j] = V[j];
+            limitBytes = BitConverter.GetBytes((Int16)(Math.Truncate(P.Min * 10)));
+            for (int j = 0; j < limitBytes.Length; j++)
+                buffer[0x98 + j] = limitBytes[j];
 
             // The byte wraps outside the range 0..255, so limits below -50 or above 205 are not
             // stored as given.
@@ -777,22 +772,22 @@ namespace FridgeLog
             buffer[0x186] = 1;
 
             //Product Name
-            B = P.Name.ToCharArray();
-            for (int j = 0; j < Math.Min(20, B.Length); j++)
-                buffer[0x187 + j] = (byte)B[j];
+            nameChars = P.Name.ToCharArray();
+            for (int j = 0; j < Math.Min(20, nameChars.Length); j++)
+                buffer[0x187 + j] = (byte)nameChars[j];
 
             //End of string
-            buffer[0x187 + Math.Min(20, B.Length)] = 1;
+            buffer[0x187 + Math.Min(20, nameChars.Length)] = 1;
 
             //RFU
-            buffer[0x188 + Math.Min(20, B.Length)] = 1;
-            buffer[0x189 + Math.Min(20, B.Length)] = 1;
-            buffer[0x18a + Math.Min(20, B.Length)] = 1;
-            buffer[0x18b + Math.Min(20, B.Length)] = 1;
-            buffer[0x18c + Math.Min(20, B.Length)] = 1;
-            buffer[0x18d + Math.Min(20, B.Length)] = 1;
+            buffer[0x188 + Math.Min(20, nameChars.Length)] = 1;
+            buffer[0x189 + Math.Min(20, nameChars.Length)] = 1;
+            buffer[0x18a + Math.Min(20, nameChars.Length)] = 1;
+            buffer[0x18b + Math.Min(20, nameChars.Length)] = 1;
+            buffer[0x18c + Math.Min(20, nameChars.Length)] = 1;
+            buffer[0x18d + Math.Min(20, nameChars.Length)] = 1;
             // A zero after the filler is the byte LOG's start-of-data scan stops at.
-            buffer[0x18e + Math.Min(20, B.Length)] = 0;
+            buffer[0x18e + Math.Min(20, nameChars.Length)] = 0;
 
 
             packet p = new packet();
@@ -807,13 +802,13 @@ namespace FridgeLog
                     switch (i % 3)
                     {
                         case 0:
-                            p.type = 0x14;
+                            p.type = packetDirectory.PKT_MEM_WRITE1;
                             break;
                         case 1:
-                            p.type = 0x15;
+                            p.type = packetDirectory.PKT_MEM_WRITE2;
                             break;
                         case 2:
-                            p.type = 0x16;
+                            p.type = packetDirectory.PKT_MEM_WRITE3;
                             break;
                     }
                     p.sequence = (ushort)(0x10 + i / 3);

@@ -85,7 +85,7 @@ namespace SolnoRel
                 if (b >= 254)
                 {
                     if (sndEscape == 0)
-                        if (!putRawByte((byte)254)) return false;
+                        if (!putRawByte(254)) return false;
                     sndEscape <<= 2;
                     // (254 & 3) - 1 = 1 and (255 & 3) - 1 = 2. A code is never 0, so 0 bits act as
                     // padding.
@@ -206,7 +206,7 @@ namespace SolnoRel
                 switch (rcvState)
                 {
                     case stWaitDest:
-                        if (bt == 255)
+                        if (bt == packet.MASTER_ID)
                         {
                             rcvPacket.dest = bt;
                             rcvState = stWaitSource;
@@ -225,7 +225,7 @@ namespace SolnoRel
                         break;
 
                     case stWaitSize1:
-                        rcvPacket.size = (ushort)bt;
+                        rcvPacket.size = bt;
                         rcvState = stWaitSize2;
                         break;
 

@@ -21,7 +21,7 @@ namespace SolnoRel
         public byte type;
         public ushort size;
         public ushort sequence;
-        public byte[] content = new byte[(int)MAX_CONTENT_SIZE];
+        public byte[] content = new byte[MAX_CONTENT_SIZE];
 
         // Constructor, set default destination and discater as source
         public packet()

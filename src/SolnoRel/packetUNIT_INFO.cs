@@ -89,7 +89,7 @@ namespace SolnoRel
         // Total log record
         public ushort logTot
         {
-            get { checkGet(); return contentReadUInt16(OFS_SCREEN); }
+            get { checkGet(); return contentReadUInt16(OFS_LOGTOT); }
         }
         
         // Screen

@@ -37,7 +37,7 @@ namespace TablePrinter
             string Item;
             int Width;
             int Height;
-            int i = Left;
+            int x = Left;
             Graphics g = PPEA.Graphics;
 
             StringFormat SF = new StringFormat();
@@ -52,10 +52,10 @@ namespace TablePrinter
             {
                 Item = GetItem(0, j);
                 Width = GetItemWidth(PPEA, 0, j);
-                g.FillRectangle(Brushes.Black, new Rectangle(i, Top, Width, Height));
-                g.DrawRectangle(Pens.Gray, new Rectangle(i, Top, Width, Height));
-                g.DrawString(Item, F, Brushes.White, new RectangleF(i, Top, Width, Height), SF);
-                i += Width;
+                g.FillRectangle(Brushes.Black, new Rectangle(x, Top, Width, Height));
+                g.DrawRectangle(Pens.Gray, new Rectangle(x, Top, Width, Height));
+                g.DrawString(Item, F, Brushes.White, new RectangleF(x, Top, Width, Height), SF);
+                x += Width;
             }
 
             F.Dispose();
@@ -71,8 +71,8 @@ namespace TablePrinter
             string Item;
             int Width;
             int Height = GetItemHeight(PPEA, 0, 0);
-            int i = Left;
-            int j = Top + Height * Row;
+            int x = Left;
+            int y = Top + Height * Row;
             Graphics g = PPEA.Graphics;
 
             StringFormat SF = new StringFormat();
@@ -86,9 +86,9 @@ namespace TablePrinter
             {
                 Item = GetItem(Row, k);
                 Width = GetItemWidth(PPEA, 0, k);
-                g.DrawRectangle(Pens.Black, new Rectangle(i, j, Width, Height));
-                g.DrawString(Item, F, Brushes.Black, new RectangleF(i, j, Width, Height), SF);
-                i += Width;
+                g.DrawRectangle(Pens.Black, new Rectangle(x, y, Width, Height));
+                g.DrawString(Item, F, Brushes.Black, new RectangleF(x, y, Width, Height), SF);
+                x += Width;
             }
 
             F.Dispose();
