@@ -88,6 +88,7 @@ namespace System.Windows.Forms.DataVisualization.Charting
     {
         private readonly Stack<double[]> views = new Stack<double[]>();
         internal Axis Axis;
+        internal Chart Chart; // set by Chart.LayoutArea, so ZoomReset can redraw it
 
         public double Position { get; set; } = double.NaN;
         public double Size { get; set; } = double.NaN;
@@ -110,6 +111,7 @@ namespace System.Windows.Forms.DataVisualization.Charting
                 v = views.Pop();
             Position = v[0];
             Size = v[1];
+            Chart.Invalidate();
         }
     }
 
@@ -938,6 +940,7 @@ namespace System.Windows.Forms.DataVisualization.Charting
             double xmin = double.PositiveInfinity, xmax = double.NegativeInfinity, ymin = xmin, ymax = xmax, y2min = xmin, y2max = xmax;
             bool primary = false, secondary = false;
             a.XIsDate = false;
+            a.AxisX.ScaleView.Chart = a.AxisY.ScaleView.Chart = this;
             foreach (Series s in Series) {
                 if (!InArea(s, a))
                     continue;
